@@ -1,0 +1,42 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using System.Security.Cryptography;
+
+namespace elvalia
+{
+	public class functions
+	{
+		public static Meter.frmData frmdata;					//读数据的窗体
+
+		public static Hashtable htAlm = new Hashtable();		//故障信息
+		public static DateTime dtalm = new DateTime();
+
+        #region 故障信息
+        public static void getalmdata()
+        {
+            getalm(frmdata.giadrAlms, frmdata.giadrAlmLen);     //故障
+			getalm(frmdata.giadrAlms1, frmdata.giadrAlmLen1);   //故障
+			getalm(frmdata.giadrAlms2, frmdata.giadrAlmLen2);		//故障
+        }
+
+        private static void getalm(int iadr0, int ilen)
+        {
+            if (ilen != 1 || iadr0 != 0)
+            {
+                for (int iadr = iadr0; iadr < iadr0 + ilen; iadr++)
+                {
+                    if (frmdata.htRead.Contains(iadr.ToString()))
+                    {
+                        htAlm[iadr.ToString()] = frmdata.htRead[iadr.ToString()];
+                    }
+                    else
+                    {
+                        htAlm[iadr.ToString()] = "0";
+                    }
+                }
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+using System.CodeDom.Compiler;
+using AppKit;
+using Foundation;
+
+namespace Meter
+{
+	[Register ("SettingsWindow")]
+	partial class SettingsWindow
+	{
+	}
+}
