@@ -284,6 +284,32 @@ namespace Meter
             SendByteArray((StateObject)e.Argument);
         }
 
+        /// <summary>
+        /// 发送: 16字节报头 (线路码3, 命令2, 客户2, 客户端号3, 目的号4, 长度2) + 数据
+        /// </summary>
+        private static void SendByteArray(StateObject state)
+        {
+            byte[] bhead = { (byte)(ilinecode >> 16), (byte)(ilinecode >> 8), (byte)ilinecode, (byte)(state.icmd >> 8), (byte)state.icmd,
+                (byte)(icustomer >> 8), (byte)icustomer, (byte)(iclientid >> 16), (byte)(iclientid >> 8), (byte)iclientid,
+                (byte)(state.idestid >> 24), (byte)(state.idestid >> 16), (byte)(state.idestid >> 8), (byte)state.idestid,
+                (byte)(state.issum >> 8), (byte)state.issum };
+            byte[] bsend = new byte[16 + state.issum];
+            Array.Copy(bhead, bsend, 16);
+            Array.Copy(state.sendbuffer, 0, bsend, 16, state.issum);
+            try
+            {
+                sendDone.Reset();
+                socketclient.Send(bsend);
+                state.bsendok = true;
+                sendDone.Set();
+                tlastlink = DateTime.Now;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.ToString());
+            }
+        }
+
         private static void linktestTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             if (blined == true)

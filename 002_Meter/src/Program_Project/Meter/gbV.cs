@@ -457,7 +457,7 @@ namespace Meter
             this.numericUpDown4 = new System.Windows.Forms.NumericUpDown();
             this.lblUnit = new System.Windows.Forms.Label();
             this.textBox1 = new System.Windows.Forms.TextBox();
-            this.oMeter1 = new Meter.batvMeter();
+            this.oMeter1 = new global::Meter.batvMeter();
             this.label1 = new System.Windows.Forms.Label();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).BeginInit();
