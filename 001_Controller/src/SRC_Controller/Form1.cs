@@ -694,7 +694,7 @@ namespace elvalia
 				sender.Rset = true;
 				sender.Wadj = false;
 				sender.Wset = false;
-				sendtonet(client, 0);
+				sendtonet(sender, 0);
 			}
 		}
 	}
