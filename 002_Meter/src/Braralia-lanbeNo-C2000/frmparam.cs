@@ -260,7 +260,7 @@ namespace Meter
 		{
 			set
 			{
-				gbSetSetup = value;
+				gbSetCalib = value;
 				IEnumerator ienum = tabControl1.Controls.GetEnumerator();
 				while (ienum.MoveNext())
 				{

@@ -294,8 +294,8 @@ namespace Meter
 			lcTxtCn = "";
 			if (frmdata != null)
 			{
-				lcTxtCn1 = frmdata.menulanguage.getText("TEXT_txtCode1_Text");
-				lcTxtCn2 = frmdata.menulanguage.getText("TEXT_txtPcode1_Text");
+				lcTxtCn1 = frmdata.menulanguage.getText("TEXT_txtPcode1_Text");
+				lcTxtCn2 = frmdata.menulanguage.getText("TEXT_txtCode1_Text");
 				label1.Text = frmdata.menulanguage.getText("TEXT_PreAlarmCode");
 				label2.Text = frmdata.menulanguage.getText("TEXT_ErrorCode");
 			}
