@@ -184,7 +184,7 @@ namespace Meter
 			this.numericUpDown1.Name = "numericUpDown1";
 			this.numericUpDown1.Size = new Size(79, 21);
 			this.numericUpDown1.TabIndex = 0;
-			this.numericUpDown1.TextAlign = HorizontalAlignment.Right;
+			this.numericUpDown1.TextAlign = HorizontalAlignment.Center;
 			this.comboBox1.Dock = DockStyle.Fill;
 			this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboBox1.Location = new Point(5, 3);
