@@ -49,7 +49,7 @@ namespace Meter
             {
                 nameMember = "cNameEn";
                 textMember = "cTextEn";
-                typeNameMember = "cTypeNameEn";
+                typeNameMember = "cTypenameEn";
             }
             else
             {
@@ -516,7 +516,7 @@ namespace Meter
             DataGridTextBoxColumn dataGridTextBoxColumn6 = new DataGridTextBoxColumn();
             dataGridTextBoxColumn6.Format = "X";
             dataGridTextBoxColumn6.HeaderText = "Address";
-            dataGridTextBoxColumn6.MappingName = "iAddress";
+            dataGridTextBoxColumn6.MappingName = "iAdress";
             dataGridTextBoxColumn6.Width = 75;
             dataGridTableStyle.GridColumnStyles.Add(dataGridTextBoxColumn6);
             this.dataGrid1.TableStyles.Add(dataGridTableStyle);
