@@ -1211,10 +1211,10 @@ namespace Meter
 			this.label54.Text = "计算公式";
 			this.txtTotal.Location = new System.Drawing.Point(130, 2);
 			this.txtTotal.Name = "txtTotal";
-			this.txtTotal.Size = new System.Drawing.Size(96, 20);
-			this.btnCalHelp.Location = new System.Drawing.Point(230, 1);
+			this.txtTotal.Size = new System.Drawing.Size(88, 20);
+			this.btnCalHelp.Location = new System.Drawing.Point(222, 0);
 			this.btnCalHelp.Name = "btnCalHelp";
-			this.btnCalHelp.Size = new System.Drawing.Size(84, 22);
+			this.btnCalHelp.Size = new System.Drawing.Size(96, 24);
 			this.btnCalHelp.Text = "计算公式说明";
 			this.btnCalHelp.Click += new System.EventHandler(this.btnCalHelp_Click);
 			// 
