@@ -36,7 +36,7 @@ namespace Meter
         //读懂所有菜单的语言清
         public void getTextAll()
         {
-            String ctextfilename = gcLanguagepath + "\\" + gcTextFile;
+            String ctextfilename = gcLanguagepath + "/" + gcTextFile;
             if (System.IO.File.Exists(ctextfilename) == false)
             {
                 if (gcTextFile.Equals("Chinese_Simplified_sysmenu.ini"))
@@ -80,7 +80,7 @@ namespace Meter
         }
         public Boolean getTypeTextAll()
         {
-            String ctextfilename = gcLanguagepath + "\\" + gcTypeTextFile;
+            String ctextfilename = gcLanguagepath + "/" + gcTypeTextFile;
             if (System.IO.File.Exists(ctextfilename) == false)
             {
 

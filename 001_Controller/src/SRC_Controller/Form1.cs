@@ -133,7 +133,7 @@ namespace elvalia
 							 
 							if(dresult["cBackgroundImage"]!=null)
 							{
-								string fn=this.gcurrentpath+"\\"+Convert.ToString(dresult["cBackgroundImage"]);
+								string fn=this.gcurrentpath+"/"+Convert.ToString(dresult["cBackgroundImage"]);
 								if(System.IO.File.Exists(fn))
 								{
 									System.Drawing.Image img =System.Drawing.Image.FromFile(fn);
@@ -143,7 +143,7 @@ namespace elvalia
 							}
 							if(dresult["cImageLight"]!=null)
 							{
-								string fn=this.gcurrentpath+"\\"+Convert.ToString(dresult["cImageLight"]);
+								string fn=this.gcurrentpath+"/"+Convert.ToString(dresult["cImageLight"]);
 								if(System.IO.File.Exists(fn))
 								{
 									System.Drawing.Image img =System.Drawing.Image.FromFile(fn);

@@ -181,7 +181,7 @@ namespace Meter
 		{
 			gcurrentpath = System.IO.Directory.GetCurrentDirectory();
 			gsystempath = Environment.SystemDirectory;
-			gcSetupFile = gcurrentpath + "\\data\\setupdata.xml";
+			gcSetupFile = gcurrentpath + "/data/setupdata.xml";
 			dssys = new dsSys();
 			dssys.DataSetName = "dssys";
 			dssys.Locale = new System.Globalization.CultureInfo("en-US");
@@ -191,10 +191,10 @@ namespace Meter
 
 			menulanguage = new MenuLanguage();
 			menulanguage.dssys = dssys;
-			menulanguage.gcLanguagepath = gcurrentpath  + "\\Language";
+			menulanguage.gcLanguagepath = gcurrentpath  + "/Language";
 			menulanguage.gcurrentpath = gcurrentpath;
 			menulanguage.gbtobig5.gcurrentpath = gcurrentpath;
-			gcSetupiniFile = gcurrentpath + "\\data\\setup.ini";
+			gcSetupiniFile = gcurrentpath + "/data/setup.ini";
 			birecdata = new Byte [1073152];
 			irecno = 0;
 
@@ -719,7 +719,7 @@ namespace Meter
 			m_password = sha1.ComputeHash (UE.GetBytes (password));
 
 			String lcfilename;
-			lcfilename = gcurrentpath + "\\psw";
+			lcfilename = gcurrentpath + "/psw";
 			if (System.IO.File.Exists (lcfilename) == false){
 				return false;
 			}
@@ -783,7 +783,7 @@ namespace Meter
 			DataTable dt1;
 			DataSet newds;
 			DataSet newds1;
-			String filename =gcurrentpath + "\\psw";
+			String filename =gcurrentpath + "/psw";
 			DataRow dr;
 			DataRow dr1;
 
@@ -1238,7 +1238,7 @@ namespace Meter
 					lodi2.Create();
 				}
 
-				cPath = gcurrentpath + "\\" + cdate;
+				cPath = gcurrentpath + "/" + cdate;
 
 				DirectoryInfo Dir = new DirectoryInfo (cPath);
 				if (Dir.Exists == false) {
@@ -1247,7 +1247,7 @@ namespace Meter
 
 				cdate = dt.ToString ("yyMMddHHmmss", DateTimeFormatInfo.InvariantInfo);
 				cdate = cdate + ".rec";
-				fileName = cPath + "\\" + cdate;
+				fileName = cPath + "/" + cdate;
 
 				using (BinaryWriter writer = new BinaryWriter(File.Open(fileName, FileMode.Create))) {
 					writer.Write (birecdata, 0, irecno);
@@ -1423,7 +1423,7 @@ namespace Meter
 					lodi2.Create();
 				}
 
-				cPath = gcurrentpath + "\\" + cdate;
+				cPath = gcurrentpath + "/" + cdate;
 
 				DirectoryInfo Dir = new DirectoryInfo (cPath);
 				if (Dir.Exists == false) {
@@ -1432,7 +1432,7 @@ namespace Meter
 
 				cdate = dt.ToString ("yyMMddHHmmss", DateTimeFormatInfo.InvariantInfo);
 				cdate = cdate + ".alm";
-				fileName = cPath + "\\" + cdate;
+				fileName = cPath + "/" + cdate;
 
 				using (BinaryWriter writer = new BinaryWriter(File.Open(fileName, FileMode.Create))) {
 					writer.Write (biAlmrecdata, 0, ialmrecno);
@@ -1457,7 +1457,7 @@ namespace Meter
 					lodi2.Create();
 				}
 
-				cPath = gcurrentpath + "\\" + cdate;
+				cPath = gcurrentpath + "/" + cdate;
 
 				DirectoryInfo Dir = new DirectoryInfo (cPath);
 				if (Dir.Exists == false) {
@@ -1466,7 +1466,7 @@ namespace Meter
 
 				cdate = dt.ToString ("yyMMddHHmmss", DateTimeFormatInfo.InvariantInfo);
 				cdate = cdate + ".sta";
-				fileName = cPath + "\\" + cdate;
+				fileName = cPath + "/" + cdate;
 
 				using (BinaryWriter writer = new BinaryWriter(File.Open(fileName, FileMode.Create))) {
 					writer.Write (biDatarecdata, 0, idatarecno);
@@ -1681,7 +1681,7 @@ namespace Meter
 			lstr = dt1.ToString ("yyyyMM", DateTimeFormatInfo.InvariantInfo);
 			String fpath;
 
-			fpath = gcurrentpath + "\\" + lstr;
+			fpath = gcurrentpath + "/" + lstr;
 			System.IO.DirectoryInfo Dir = new System.IO.DirectoryInfo (fpath);
 
 			OpenFileDialog dlg;
