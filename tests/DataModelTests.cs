@@ -24,12 +24,12 @@ public class DataModelTests
         using (new TempDataFolder())
         {
             frmData data = new frmData();
-            Assert.NotNull(data.dssys.dtAdr.Rows.Find(new object[] { "GU331A", "A01" }));
+            Assert.NotNull(data.dssys.dtAdr.Rows.Find(new object[] { "GU331A", "M00" }));
             Assert.NotNull(data.dssys.data_address.Rows.Find("GU331A"));
-            data.dssys.dtAdr.Rows.Find(new object[] { "GU331A", "A01" })["cNameEn"] = "Changed";
+            data.dssys.dtAdr.Rows.Find(new object[] { "GU331A", "M00" })["cNameEn"] = "Changed";
             data.savedata();
             frmData data2 = new frmData();
-            Assert.Equal("Changed", data2.dssys.dtAdr.Rows.Find(new object[] { "GU331A", "A01" })["cNameEn"]);
+            Assert.Equal("Changed", data2.dssys.dtAdr.Rows.Find(new object[] { "GU331A", "M00" })["cNameEn"]);
             Assert.Throws<System.Data.ConstraintException>(() => data2.dssys.dtAdr.Rows.Add(data2.dssys.dtAdr.Rows[0].ItemArray));
         }
     }
@@ -65,7 +65,10 @@ public class TempDataFolder : IDisposable
     public TempDataFolder()
     {
         Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ctl" + Guid.NewGuid().ToString("N"));
-        string shipped = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
+        string shipped = AppDomain.CurrentDomain.BaseDirectory;
+        while (!Directory.Exists(System.IO.Path.Combine(shipped, "001_Controller/data")))
+            shipped = System.IO.Path.GetDirectoryName(shipped.TrimEnd('/'));
+        shipped = System.IO.Path.Combine(shipped, "001_Controller/data");
         Directory.CreateDirectory(System.IO.Path.Combine(Path, "data"));
         Directory.CreateDirectory(System.IO.Path.Combine(Path, "Language"));
         foreach (string f in Directory.GetFiles(shipped))

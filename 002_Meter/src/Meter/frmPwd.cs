@@ -193,7 +193,7 @@ namespace Meter
 		/// </summary>
 		private bool pswset()
 		{
-			String lcfile = frmdata.gcurrentpath + "\\psw";
+			String lcfile = frmdata.gcurrentpath + "/psw";
 			if (!System.IO.File.Exists(lcfile))
 				return false;
 			DataSet ds = new DataSet();
