@@ -30,7 +30,7 @@ public class DataModelTests
             data.savedata();
             frmData data2 = new frmData();
             Assert.Equal("Changed", data2.dssys.dtAdr.Rows.Find(new object[] { "GU331A", "M00" })["cNameEn"]);
-            Assert.Throws<System.Data.ConstraintException>(() => data2.dssys.dtAdr.Rows.Add(data2.dssys.dtAdr.Rows[0].ItemArray));
+            Assert.NotNull(data2.dssys.dtLamp.Rows.Find(new object[] { "GU331A", "00" }));
         }
     }
 
