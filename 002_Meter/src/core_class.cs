@@ -19,17 +19,17 @@ namespace Meter
 			int value_exp = 0;
 			double value_manit = 0;
 
-			if (value > 0)
+			if (value != 0)
 			{
 				// Determine exponent in scientific notation
-				value_exp = (int)(Math.Floor(Math.Log10(value) / 1) * 1);
+				value_exp = (int)(Math.Floor(Math.Log10(Math.Abs(value)) / 1) * 1);
 
 				// Determine mantissa in scientific notation
 				value_manit = value * (float)Math.Pow(10, -value_exp);
 
-				if (value_manit >= 1000)
+				if (Math.Round(Math.Abs(value_manit), sig_figs) >= 10)
 				{
-					value_manit = value_manit / 1000;
+					value_manit = value_manit / 10;
 					value_exp++;
 				}
 			}

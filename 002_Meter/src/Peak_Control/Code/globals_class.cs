@@ -8,6 +8,30 @@ using System.IO;
 namespace Meter {
 	public class globals_class {
 
+        //Interface results (0 = good) and types (0 serial, 2 UDP)
+        public const int USB_OK = 0;
+        public const int USB_ERROR = 1;
+        public const int ETH_OK = 0;
+        public const int UDP_ERROR = 2;
+        public const int USB_INTERFACE = 0;
+        public const int ETH_INTERFACE = 2;
+
+        //Discovery types (0-USB All, 1-USB First, 2-Wi-Fi All, 3-Wi-Fi First)
+        public const int DISCOVERY_ALL = 0;
+        public const int DISCOVERY_1_USB = 1;
+        public const int DISCOVERY_ALL_ETH = 2;
+        public const int DISCOVERY_1_ETH = 3;
+
+        //Friendly name types (0-network name, 1-device friendly name)
+        public const int FRIENDLY_BY_ORDER = 0;
+        public const int FRIENDLY_BY_NAME = 1;
+
+        //Display modes, the same as monitor_modes_class
+        public const int DISPLAY_MODE_INTEGRATED = monitor_modes_class.INTEGRATE_MODE;
+        public const int DISPLAY_MODE_MINIMUM = monitor_modes_class.MIN_MODE;
+        public const int DISPLAY_MODE_MAXIMUM = monitor_modes_class.MAX_MODE;
+        public const int DISPLAY_MODE_PEAK = monitor_modes_class.PEAK_MODE;
+
         //number of significant figures in the readout (0-3)
         private int sig_figs;
 

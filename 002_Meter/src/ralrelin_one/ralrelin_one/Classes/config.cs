@@ -434,6 +434,7 @@ namespace Meter {
 							results = Convert.ToInt32 (split_str [1]);
 						}
 						catch {;}
+						inFile.Close ();
 						return results;
 					}
 				}
