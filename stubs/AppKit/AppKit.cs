@@ -53,7 +53,7 @@ namespace AppKit
 		public string StringValue { get; set; } = "";
 		public bool Enabled { get; set; } = true;
 		internal override void Set(string value) { StringValue = value; }
-		public override string ToString() { return "\"" + StringValue + "\"" + (Enabled ? "" : " (disabled)"); }
+		public override string ToString() { return "\"" + StringValue?.Replace("\r", "\\r").Replace("\n", "\\n") + "\"" + (Enabled ? "" : " (disabled)"); }
 	}
 
 	public class NSTextField : NSControl { }
