@@ -10,6 +10,7 @@ namespace Tests
 	/// frmData on a copy of the Controller's shipped data folder (001_Controller/data), with the Language
 	/// folder the build makes beside Controller.exe; the ini calls go through stubs/kernel32 (libkernel32.so).
 	/// </summary>
+	[Collection("CurrentDirectory")]
 	public class RunFilesTests : IDisposable
 	{
 		readonly string gcOldDir = Directory.GetCurrentDirectory();
