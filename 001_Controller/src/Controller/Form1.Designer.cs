@@ -929,7 +929,7 @@ namespace elvalia
 
         private void rec_disp(int irecno)
         {
-            Meter.readrecdata data1;
+            readrecdata data1;
             string text1;
             string text2;
 

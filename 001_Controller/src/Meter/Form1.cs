@@ -388,7 +388,7 @@ namespace elvalia
 					lccommand,
 					liType.ToString()
 				};
-				this.sdArrayList1.Add(value);
+				sdArrayList1.Add(value);
 			}
 		}
 		private void setsendarray2(string lcid, string lcrw, string lcsc, string lclen, string lccommand, int liType)
@@ -405,7 +405,7 @@ namespace elvalia
 					lccommand,
 					liType.ToString()
 				};
-				this.sdArrayList2.Add(value);
+				sdArrayList2.Add(value);
 			}
 		}
 		private void toolbaraddcombobox()

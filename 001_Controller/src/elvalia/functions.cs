@@ -20,6 +20,32 @@ namespace elvalia
 			getalm(frmdata.giadrAlms2, frmdata.giadrAlmLen2);		//故障
         }
 
+        /// <summary>
+        /// 故障地址的读数与上次记下的 htAlm 不同
+        /// </summary>
+        public static bool balmchanged()
+        {
+            return almchanged(frmdata.giadrAlms, frmdata.giadrAlmLen)
+                | almchanged(frmdata.giadrAlms1, frmdata.giadrAlmLen1)
+                | almchanged(frmdata.giadrAlms2, frmdata.giadrAlmLen2);
+        }
+
+        private static bool almchanged(int iadr0, int ilen)
+        {
+            if (ilen != 1 || iadr0 != 0)
+            {
+                for (int iadr = iadr0; iadr < iadr0 + ilen; iadr++)
+                {
+                    object o = frmdata.htRead.Contains(iadr.ToString()) ? frmdata.htRead[iadr.ToString()] : "0";
+                    if (!Convert.ToString(o).Equals(Convert.ToString(htAlm[iadr.ToString()])))
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
         private static void getalm(int iadr0, int ilen)
         {
             if (ilen != 1 || iadr0 != 0)
