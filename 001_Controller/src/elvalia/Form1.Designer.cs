@@ -557,7 +557,7 @@
 			this.btnLine.ImageIndex = 5;
 			this.btnLine.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.btnLine.Text = "Line";
-			this.btnLine.Click += new System.Windows.Forms.EventHandler(this.btnLine_Click);
+			this.btnLine.Click += new System.EventHandler(this.btnLine_Click);
 			// 
 			// btnNet
 			// 
@@ -579,7 +579,7 @@
 			this.btnAlleft.ImageIndex = 2;
 			this.btnAlleft.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.btnAlleft.Text = "Wave";
-			this.btnAlleft.Click += new System.Windows.Forms.EventHandler(this.btnAlleft_Click);
+			this.btnAlleft.Click += new System.EventHandler(this.btnAlleft_Click);
 			// 
 			// btnAlup
 			// 
@@ -590,7 +590,7 @@
 			this.btnAlup.ImageIndex = 0;
 			this.btnAlup.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.btnAlup.Text = "Panel";
-			this.btnAlup.Click += new System.Windows.Forms.EventHandler(this.btnAlup_Click);
+			this.btnAlup.Click += new System.EventHandler(this.btnAlup_Click);
 			// 
 			// btnAlright
 			// 
@@ -601,7 +601,7 @@
 			this.btnAlright.ImageIndex = 3;
 			this.btnAlright.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.btnAlright.Text = "Exit";
-			this.btnAlright.Click += new System.Windows.Forms.EventHandler(this.btnAlright_Click);
+			this.btnAlright.Click += new System.EventHandler(this.btnAlright_Click);
 			// 
 			// txbNo
 			// 
@@ -631,7 +631,7 @@
 			this.btnSetCom.Name = "btnSetCom";
 			this.btnSetCom.Size = new System.Drawing.Size(152, 30);
 			this.btnSetCom.Text = "Communication";
-			this.btnSetCom.Click += new System.Windows.Forms.EventHandler(this.btnSetCom_Click);
+			this.btnSetCom.Click += new System.EventHandler(this.btnSetCom_Click);
 			// 
 			// btnSetModem
 			// 
@@ -639,105 +639,105 @@
 			this.btnSetModem.Name = "btnSetModem";
 			this.btnSetModem.Size = new System.Drawing.Size(152, 30);
 			this.btnSetModem.Text = "Modem";
-			this.btnSetModem.Click += new System.Windows.Forms.EventHandler(this.btnSetModem_Click);
+			this.btnSetModem.Click += new System.EventHandler(this.btnSetModem_Click);
 			// 
 			// btnBitAdr
 			// 
 			this.btnBitAdr.Location = new System.Drawing.Point(320, 6);
 			this.btnBitAdr.Name = "btnBitAdr";
 			this.btnBitAdr.Size = new System.Drawing.Size(152, 30);
-			this.btnBitAdr.Click += new System.Windows.Forms.EventHandler(this.btnBitAdr_Click);
+			this.btnBitAdr.Click += new System.EventHandler(this.btnBitAdr_Click);
 			// 
 			// btnLampAdr
 			// 
 			this.btnLampAdr.Location = new System.Drawing.Point(477, 6);
 			this.btnLampAdr.Name = "btnLampAdr";
 			this.btnLampAdr.Size = new System.Drawing.Size(152, 30);
-			this.btnLampAdr.Click += new System.Windows.Forms.EventHandler(this.btnLampAdr_Click);
+			this.btnLampAdr.Click += new System.EventHandler(this.btnLampAdr_Click);
 			// 
 			// btnSetAdr
 			// 
 			this.btnSetAdr.Location = new System.Drawing.Point(6, 40);
 			this.btnSetAdr.Name = "btnSetAdr";
 			this.btnSetAdr.Size = new System.Drawing.Size(152, 30);
-			this.btnSetAdr.Click += new System.Windows.Forms.EventHandler(this.btnSetAdr_Click);
+			this.btnSetAdr.Click += new System.EventHandler(this.btnSetAdr_Click);
 			// 
 			// btnCreateType
 			// 
 			this.btnCreateType.Location = new System.Drawing.Point(163, 40);
 			this.btnCreateType.Name = "btnCreateType";
 			this.btnCreateType.Size = new System.Drawing.Size(152, 30);
-			this.btnCreateType.Click += new System.Windows.Forms.EventHandler(this.btnCreateType_Click);
+			this.btnCreateType.Click += new System.EventHandler(this.btnCreateType_Click);
 			// 
 			// btnSetList
 			// 
 			this.btnSetList.Location = new System.Drawing.Point(320, 40);
 			this.btnSetList.Name = "btnSetList";
 			this.btnSetList.Size = new System.Drawing.Size(152, 30);
-			this.btnSetList.Click += new System.Windows.Forms.EventHandler(this.btnSetList_Click);
+			this.btnSetList.Click += new System.EventHandler(this.btnSetList_Click);
 			// 
 			// btnSetList1
 			// 
 			this.btnSetList1.Location = new System.Drawing.Point(477, 40);
 			this.btnSetList1.Name = "btnSetList1";
 			this.btnSetList1.Size = new System.Drawing.Size(152, 30);
-			this.btnSetList1.Click += new System.Windows.Forms.EventHandler(this.btnSetList1_Click);
+			this.btnSetList1.Click += new System.EventHandler(this.btnSetList1_Click);
 			// 
 			// btnAdjAdr
 			// 
 			this.btnAdjAdr.Location = new System.Drawing.Point(6, 74);
 			this.btnAdjAdr.Name = "btnAdjAdr";
 			this.btnAdjAdr.Size = new System.Drawing.Size(152, 30);
-			this.btnAdjAdr.Click += new System.Windows.Forms.EventHandler(this.btnAdjAdr_Click);
+			this.btnAdjAdr.Click += new System.EventHandler(this.btnAdjAdr_Click);
 			// 
 			// btnAlcodeAdr
 			// 
 			this.btnAlcodeAdr.Location = new System.Drawing.Point(163, 74);
 			this.btnAlcodeAdr.Name = "btnAlcodeAdr";
 			this.btnAlcodeAdr.Size = new System.Drawing.Size(152, 30);
-			this.btnAlcodeAdr.Click += new System.Windows.Forms.EventHandler(this.btnAlcodeAdr_Click);
+			this.btnAlcodeAdr.Click += new System.EventHandler(this.btnAlcodeAdr_Click);
 			// 
 			// btnAdr1
 			// 
 			this.btnAdr1.Location = new System.Drawing.Point(320, 74);
 			this.btnAdr1.Name = "btnAdr1";
 			this.btnAdr1.Size = new System.Drawing.Size(152, 30);
-			this.btnAdr1.Click += new System.Windows.Forms.EventHandler(this.btnAdr1_Click);
+			this.btnAdr1.Click += new System.EventHandler(this.btnAdr1_Click);
 			// 
 			// btnAdr2
 			// 
 			this.btnAdr2.Location = new System.Drawing.Point(477, 74);
 			this.btnAdr2.Name = "btnAdr2";
 			this.btnAdr2.Size = new System.Drawing.Size(152, 30);
-			this.btnAdr2.Click += new System.Windows.Forms.EventHandler(this.btnAdr2_Click);
+			this.btnAdr2.Click += new System.EventHandler(this.btnAdr2_Click);
 			// 
 			// btnExpansion
 			// 
 			this.btnExpansion.Location = new System.Drawing.Point(6, 108);
 			this.btnExpansion.Name = "btnExpansion";
 			this.btnExpansion.Size = new System.Drawing.Size(152, 30);
-			this.btnExpansion.Click += new System.Windows.Forms.EventHandler(this.btnExpansion_Click);
+			this.btnExpansion.Click += new System.EventHandler(this.btnExpansion_Click);
 			// 
 			// btnIoData
 			// 
 			this.btnIoData.Location = new System.Drawing.Point(163, 108);
 			this.btnIoData.Name = "btnIoData";
 			this.btnIoData.Size = new System.Drawing.Size(152, 30);
-			this.btnIoData.Click += new System.Windows.Forms.EventHandler(this.btnIoData_Click);
+			this.btnIoData.Click += new System.EventHandler(this.btnIoData_Click);
 			// 
 			// btnAlarmAdr
 			// 
 			this.btnAlarmAdr.Location = new System.Drawing.Point(320, 108);
 			this.btnAlarmAdr.Name = "btnAlarmAdr";
 			this.btnAlarmAdr.Size = new System.Drawing.Size(152, 30);
-			this.btnAlarmAdr.Click += new System.Windows.Forms.EventHandler(this.btnAlarmAdr_Click);
+			this.btnAlarmAdr.Click += new System.EventHandler(this.btnAlarmAdr_Click);
 			// 
 			// btnPowerAdr
 			// 
 			this.btnPowerAdr.Location = new System.Drawing.Point(477, 108);
 			this.btnPowerAdr.Name = "btnPowerAdr";
 			this.btnPowerAdr.Size = new System.Drawing.Size(152, 30);
-			this.btnPowerAdr.Click += new System.Windows.Forms.EventHandler(this.btnPowerAdr_Click);
+			this.btnPowerAdr.Click += new System.EventHandler(this.btnPowerAdr_Click);
 			// 
 			// btnStausAdr
 			// 
@@ -745,7 +745,7 @@
 			this.btnStausAdr.Name = "btnStausAdr";
 			this.btnStausAdr.Size = new System.Drawing.Size(152, 30);
 			this.btnStausAdr.Text = "Control";
-			this.btnStausAdr.Click += new System.Windows.Forms.EventHandler(this.btnStausAdr_Click);
+			this.btnStausAdr.Click += new System.EventHandler(this.btnStausAdr_Click);
 			// 
 			// btnEC
 			// 
@@ -753,7 +753,7 @@
 			this.btnEC.Name = "btnEC";
 			this.btnEC.Size = new System.Drawing.Size(152, 30);
 			this.btnEC.Text = "EC";
-			this.btnEC.Click += new System.Windows.Forms.EventHandler(this.btnEC_Click);
+			this.btnEC.Click += new System.EventHandler(this.btnEC_Click);
 			// 
 			// btnWriWav
 			// 
@@ -761,14 +761,14 @@
 			this.btnWriWav.Name = "btnWriWav";
 			this.btnWriWav.Size = new System.Drawing.Size(152, 30);
 			this.btnWriWav.Text = "Write wave";
-			this.btnWriWav.Click += new System.Windows.Forms.EventHandler(this.btnWriWav_Click);
+			this.btnWriWav.Click += new System.EventHandler(this.btnWriWav_Click);
 			// 
 			// btnAdrCos
 			// 
 			this.btnAdrCos.Location = new System.Drawing.Point(477, 142);
 			this.btnAdrCos.Name = "btnAdrCos";
 			this.btnAdrCos.Size = new System.Drawing.Size(152, 30);
-			this.btnAdrCos.Click += new System.Windows.Forms.EventHandler(this.btnAdrCos_Click);
+			this.btnAdrCos.Click += new System.EventHandler(this.btnAdrCos_Click);
 			// 
 			// nudTestAdr
 			// 
@@ -793,7 +793,7 @@
 			this.nudTestData0.Size = new System.Drawing.Size(80, 20);
 			this.nudTestData0.Minimum = new decimal(new int[] {32768, 0, 0, -2147483648});
 			this.nudTestData0.Maximum = new decimal(new int[] {65535, 0, 0, 0});
-			this.nudTestData0.ValueChanged += new System.Windows.Forms.EventHandler(this.nudTestData0_ValueChanged);
+			this.nudTestData0.ValueChanged += new System.EventHandler(this.nudTestData0_ValueChanged);
 			// 
 			// nudTestData1
 			// 
@@ -810,7 +810,7 @@
 			this.btnTestRead.Name = "btnTestRead";
 			this.btnTestRead.Size = new System.Drawing.Size(90, 26);
 			this.btnTestRead.Text = "Test read";
-			this.btnTestRead.Click += new System.Windows.Forms.EventHandler(this.btnTestRead_Click);
+			this.btnTestRead.Click += new System.EventHandler(this.btnTestRead_Click);
 			// 
 			// btnWrite
 			// 
@@ -818,63 +818,63 @@
 			this.btnWrite.Name = "btnWrite";
 			this.btnWrite.Size = new System.Drawing.Size(90, 26);
 			this.btnWrite.Text = "Test write";
-			this.btnWrite.Click += new System.Windows.Forms.EventHandler(this.btnWrite_Click);
+			this.btnWrite.Click += new System.EventHandler(this.btnWrite_Click);
 			// 
 			// btnRead
 			// 
 			this.btnRead.Location = new System.Drawing.Point(0, 2);
 			this.btnRead.Name = "btnRead";
 			this.btnRead.Size = new System.Drawing.Size(58, 36);
-			this.btnRead.Click += new System.Windows.Forms.EventHandler(this.btnRead_Click);
+			this.btnRead.Click += new System.EventHandler(this.btnRead_Click);
 			// 
 			// btnWri
 			// 
 			this.btnWri.Location = new System.Drawing.Point(60, 2);
 			this.btnWri.Name = "btnWri";
 			this.btnWri.Size = new System.Drawing.Size(58, 36);
-			this.btnWri.Click += new System.Windows.Forms.EventHandler(this.btnWri_Click);
+			this.btnWri.Click += new System.EventHandler(this.btnWri_Click);
 			// 
 			// btnSet
 			// 
 			this.btnSet.Location = new System.Drawing.Point(120, 2);
 			this.btnSet.Name = "btnSet";
 			this.btnSet.Size = new System.Drawing.Size(58, 36);
-			this.btnSet.Click += new System.Windows.Forms.EventHandler(this.btnSet_Click);
+			this.btnSet.Click += new System.EventHandler(this.btnSet_Click);
 			// 
 			// btnAdj
 			// 
 			this.btnAdj.Location = new System.Drawing.Point(180, 2);
 			this.btnAdj.Name = "btnAdj";
 			this.btnAdj.Size = new System.Drawing.Size(58, 36);
-			this.btnAdj.Click += new System.Windows.Forms.EventHandler(this.btnAdj_Click);
+			this.btnAdj.Click += new System.EventHandler(this.btnAdj_Click);
 			// 
 			// btnAdr
 			// 
 			this.btnAdr.Location = new System.Drawing.Point(240, 2);
 			this.btnAdr.Name = "btnAdr";
 			this.btnAdr.Size = new System.Drawing.Size(58, 36);
-			this.btnAdr.Click += new System.Windows.Forms.EventHandler(this.btnAdr_Click);
+			this.btnAdr.Click += new System.EventHandler(this.btnAdr_Click);
 			// 
 			// btnSave
 			// 
 			this.btnSave.Location = new System.Drawing.Point(300, 2);
 			this.btnSave.Name = "btnSave";
 			this.btnSave.Size = new System.Drawing.Size(58, 36);
-			this.btnSave.Click += new System.Windows.Forms.EventHandler(this.btnSave_Click);
+			this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
 			// 
 			// btnLoad
 			// 
 			this.btnLoad.Location = new System.Drawing.Point(360, 2);
 			this.btnLoad.Name = "btnLoad";
 			this.btnLoad.Size = new System.Drawing.Size(58, 36);
-			this.btnLoad.Click += new System.Windows.Forms.EventHandler(this.btnLoad_Click);
+			this.btnLoad.Click += new System.EventHandler(this.btnLoad_Click);
 			// 
 			// btnPrn
 			// 
 			this.btnPrn.Location = new System.Drawing.Point(420, 2);
 			this.btnPrn.Name = "btnPrn";
 			this.btnPrn.Size = new System.Drawing.Size(58, 36);
-			this.btnPrn.Click += new System.Windows.Forms.EventHandler(this.btnPrn_Click);
+			this.btnPrn.Click += new System.EventHandler(this.btnPrn_Click);
 			// 
 			// btnPlay
 			// 
@@ -882,42 +882,42 @@
 			this.btnPlay.Name = "btnPlay";
 			this.btnPlay.Size = new System.Drawing.Size(58, 36);
 			this.btnPlay.Text = "Play";
-			this.btnPlay.Click += new System.Windows.Forms.EventHandler(this.btnPlay_Click);
+			this.btnPlay.Click += new System.EventHandler(this.btnPlay_Click);
 			// 
 			// button1
 			// 
 			this.button1.Location = new System.Drawing.Point(540, 2);
 			this.button1.Name = "button1";
 			this.button1.Size = new System.Drawing.Size(58, 36);
-			this.button1.Click += new System.Windows.Forms.EventHandler(this.button1_Click);
+			this.button1.Click += new System.EventHandler(this.button1_Click);
 			// 
 			// button2
 			// 
 			this.button2.Location = new System.Drawing.Point(600, 2);
 			this.button2.Name = "button2";
 			this.button2.Size = new System.Drawing.Size(58, 36);
-			this.button2.Click += new System.Windows.Forms.EventHandler(this.button2_Click);
+			this.button2.Click += new System.EventHandler(this.button2_Click);
 			// 
 			// button3
 			// 
 			this.button3.Location = new System.Drawing.Point(660, 2);
 			this.button3.Name = "button3";
 			this.button3.Size = new System.Drawing.Size(58, 36);
-			this.button3.Click += new System.Windows.Forms.EventHandler(this.button3_Click);
+			this.button3.Click += new System.EventHandler(this.button3_Click);
 			// 
 			// button4
 			// 
 			this.button4.Location = new System.Drawing.Point(720, 2);
 			this.button4.Name = "button4";
 			this.button4.Size = new System.Drawing.Size(58, 36);
-			this.button4.Click += new System.Windows.Forms.EventHandler(this.button4_Click);
+			this.button4.Click += new System.EventHandler(this.button4_Click);
 			// 
 			// btnHelp
 			// 
 			this.btnHelp.Location = new System.Drawing.Point(780, 2);
 			this.btnHelp.Name = "btnHelp";
 			this.btnHelp.Size = new System.Drawing.Size(58, 36);
-			this.btnHelp.Click += new System.Windows.Forms.EventHandler(this.btnHelp_Click);
+			this.btnHelp.Click += new System.EventHandler(this.btnHelp_Click);
 			// 
 			// btnAbout
 			// 
@@ -925,7 +925,7 @@
 			this.btnAbout.Name = "btnAbout";
 			this.btnAbout.Size = new System.Drawing.Size(58, 36);
 			this.btnAbout.Text = "About";
-			this.btnAbout.Click += new System.Windows.Forms.EventHandler(this.btnAbout_Click);
+			this.btnAbout.Click += new System.EventHandler(this.btnAbout_Click);
 			// 
 			// pnl01
 			// 
@@ -953,8 +953,8 @@
 			this.pnl01.Size = new System.Drawing.Size(150, 134);
 			this.pnl01.AutoScroll = true;
 			this.pnl01.BackColor = System.Drawing.Color.Silver;
-			this.pnl01.Enter += new System.Windows.Forms.EventHandler(this.pnl01_Enter);
-			this.pnl01.Leave += new System.Windows.Forms.EventHandler(this.pnl01_Leave);
+			this.pnl01.Enter += new System.EventHandler(this.pnl01_Enter);
+			this.pnl01.Leave += new System.EventHandler(this.pnl01_Leave);
 			// 
 			// pnl04
 			// 
@@ -982,8 +982,8 @@
 			this.pnl04.Size = new System.Drawing.Size(150, 134);
 			this.pnl04.AutoScroll = true;
 			this.pnl04.BackColor = System.Drawing.Color.Silver;
-			this.pnl04.Enter += new System.Windows.Forms.EventHandler(this.pnl04_Enter);
-			this.pnl04.Leave += new System.Windows.Forms.EventHandler(this.pnl04_Leave);
+			this.pnl04.Enter += new System.EventHandler(this.pnl04_Enter);
+			this.pnl04.Leave += new System.EventHandler(this.pnl04_Leave);
 			// 
 			// cmbWave
 			// 
@@ -991,7 +991,7 @@
 			this.cmbWave.Name = "cmbWave";
 			this.cmbWave.Size = new System.Drawing.Size(142, 21);
 			this.cmbWave.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbWave.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbWave_SelectionChangeCommitted);
+			this.cmbWave.SelectionChangeCommitted += new System.EventHandler(this.cmbWave_SelectionChangeCommitted);
 			// 
 			// cmbWave1
 			// 
@@ -999,7 +999,7 @@
 			this.cmbWave1.Name = "cmbWave1";
 			this.cmbWave1.Size = new System.Drawing.Size(142, 21);
 			this.cmbWave1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbWave1.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbWave1_SelectionChangeCommitted);
+			this.cmbWave1.SelectionChangeCommitted += new System.EventHandler(this.cmbWave1_SelectionChangeCommitted);
 			// 
 			// label98
 			// 
@@ -1014,7 +1014,7 @@
 			this.cmbLc1.Name = "cmbLc1";
 			this.cmbLc1.Size = new System.Drawing.Size(94, 21);
 			this.cmbLc1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbLc1.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbLc1_SelectionChangeCommitted);
+			this.cmbLc1.SelectionChangeCommitted += new System.EventHandler(this.cmbLc1_SelectionChangeCommitted);
 			// 
 			// cmbWave2
 			// 
@@ -1022,7 +1022,7 @@
 			this.cmbWave2.Name = "cmbWave2";
 			this.cmbWave2.Size = new System.Drawing.Size(142, 21);
 			this.cmbWave2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbWave2.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbWave2_SelectionChangeCommitted);
+			this.cmbWave2.SelectionChangeCommitted += new System.EventHandler(this.cmbWave2_SelectionChangeCommitted);
 			// 
 			// label97
 			// 
@@ -1037,7 +1037,7 @@
 			this.cmbLc2.Name = "cmbLc2";
 			this.cmbLc2.Size = new System.Drawing.Size(94, 21);
 			this.cmbLc2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbLc2.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbLc2_SelectionChangeCommitted);
+			this.cmbLc2.SelectionChangeCommitted += new System.EventHandler(this.cmbLc2_SelectionChangeCommitted);
 			// 
 			// cmbWave3
 			// 
@@ -1045,7 +1045,7 @@
 			this.cmbWave3.Name = "cmbWave3";
 			this.cmbWave3.Size = new System.Drawing.Size(142, 21);
 			this.cmbWave3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbWave3.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbWave3_SelectionChangeCommitted);
+			this.cmbWave3.SelectionChangeCommitted += new System.EventHandler(this.cmbWave3_SelectionChangeCommitted);
 			// 
 			// label96
 			// 
@@ -1060,7 +1060,7 @@
 			this.cmbLc3.Name = "cmbLc3";
 			this.cmbLc3.Size = new System.Drawing.Size(94, 21);
 			this.cmbLc3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbLc3.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbLc3_SelectionChangeCommitted);
+			this.cmbLc3.SelectionChangeCommitted += new System.EventHandler(this.cmbLc3_SelectionChangeCommitted);
 			// 
 			// lblYbh1
 			// 
@@ -1128,7 +1128,7 @@
 			this.cmbYb.Name = "cmbYb";
 			this.cmbYb.Size = new System.Drawing.Size(142, 21);
 			this.cmbYb.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbYb.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbYb_SelectionChangeCommitted);
+			this.cmbYb.SelectionChangeCommitted += new System.EventHandler(this.cmbYb_SelectionChangeCommitted);
 			// 
 			// cmbWave4
 			// 
@@ -1136,7 +1136,7 @@
 			this.cmbWave4.Name = "cmbWave4";
 			this.cmbWave4.Size = new System.Drawing.Size(142, 21);
 			this.cmbWave4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbWave4.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbWave4_SelectionChangeCommitted);
+			this.cmbWave4.SelectionChangeCommitted += new System.EventHandler(this.cmbWave4_SelectionChangeCommitted);
 			// 
 			// label81
 			// 
@@ -1151,7 +1151,7 @@
 			this.cmbLc4.Name = "cmbLc4";
 			this.cmbLc4.Size = new System.Drawing.Size(94, 21);
 			this.cmbLc4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbLc4.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbLc4_SelectionChangeCommitted);
+			this.cmbLc4.SelectionChangeCommitted += new System.EventHandler(this.cmbLc4_SelectionChangeCommitted);
 			// 
 			// cmbWave5
 			// 
@@ -1159,7 +1159,7 @@
 			this.cmbWave5.Name = "cmbWave5";
 			this.cmbWave5.Size = new System.Drawing.Size(142, 21);
 			this.cmbWave5.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbWave5.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbWave5_SelectionChangeCommitted);
+			this.cmbWave5.SelectionChangeCommitted += new System.EventHandler(this.cmbWave5_SelectionChangeCommitted);
 			// 
 			// label80
 			// 
@@ -1174,7 +1174,7 @@
 			this.cmbLc5.Name = "cmbLc5";
 			this.cmbLc5.Size = new System.Drawing.Size(94, 21);
 			this.cmbLc5.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbLc5.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbLc5_SelectionChangeCommitted);
+			this.cmbLc5.SelectionChangeCommitted += new System.EventHandler(this.cmbLc5_SelectionChangeCommitted);
 			// 
 			// cmbWave6
 			// 
@@ -1182,7 +1182,7 @@
 			this.cmbWave6.Name = "cmbWave6";
 			this.cmbWave6.Size = new System.Drawing.Size(142, 21);
 			this.cmbWave6.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbWave6.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbWave6_SelectionChangeCommitted);
+			this.cmbWave6.SelectionChangeCommitted += new System.EventHandler(this.cmbWave6_SelectionChangeCommitted);
 			// 
 			// label77
 			// 
@@ -1197,7 +1197,7 @@
 			this.cmbLc6.Name = "cmbLc6";
 			this.cmbLc6.Size = new System.Drawing.Size(94, 21);
 			this.cmbLc6.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbLc6.SelectionChangeCommitted += new System.Windows.Forms.EventHandler(this.cmbLc6_SelectionChangeCommitted);
+			this.cmbLc6.SelectionChangeCommitted += new System.EventHandler(this.cmbLc6_SelectionChangeCommitted);
 			// 
 			// lblYbh2
 			// 
@@ -1309,7 +1309,7 @@
 			this.btnD0l.Name = "btnD0l";
 			this.btnD0l.Size = new System.Drawing.Size(120, 22);
 			this.btnD0l.Text = "Wave";
-			this.btnD0l.Click += new System.Windows.Forms.EventHandler(this.btnD0l_Click);
+			this.btnD0l.Click += new System.EventHandler(this.btnD0l_Click);
 			// 
 			// btneWave
 			// 
@@ -1317,7 +1317,7 @@
 			this.btneWave.Name = "btneWave";
 			this.btneWave.Size = new System.Drawing.Size(90, 24);
 			this.btneWave.Text = "Meter";
-			this.btneWave.Click += new System.Windows.Forms.EventHandler(this.btneWave_Click);
+			this.btneWave.Click += new System.EventHandler(this.btneWave_Click);
 			// 
 			// pnleWave2
 			// 
@@ -1454,7 +1454,7 @@
 			this.btnCont.ImageList = this.imageList2;
 			this.btnCont.ImageIndex = 0;
 			this.btnCont.Enabled = false;
-			this.btnCont.Click += new System.Windows.Forms.EventHandler(this.btnCont_Click);
+			this.btnCont.Click += new System.EventHandler(this.btnCont_Click);
 			// 
 			// btnAuto
 			// 
@@ -1464,7 +1464,7 @@
 			this.btnAuto.ImageList = this.imageList2;
 			this.btnAuto.ImageIndex = 0;
 			this.btnAuto.Enabled = false;
-			this.btnAuto.Click += new System.Windows.Forms.EventHandler(this.btnAuto_Click);
+			this.btnAuto.Click += new System.EventHandler(this.btnAuto_Click);
 			// 
 			// btnMan
 			// 
@@ -1474,7 +1474,7 @@
 			this.btnMan.ImageList = this.imageList2;
 			this.btnMan.ImageIndex = 0;
 			this.btnMan.Enabled = false;
-			this.btnMan.Click += new System.Windows.Forms.EventHandler(this.btnMan_Click);
+			this.btnMan.Click += new System.EventHandler(this.btnMan_Click);
 			// 
 			// btnTest
 			// 
@@ -1484,7 +1484,7 @@
 			this.btnTest.ImageList = this.imageList2;
 			this.btnTest.ImageIndex = 0;
 			this.btnTest.Enabled = false;
-			this.btnTest.Click += new System.Windows.Forms.EventHandler(this.btnTest_Click);
+			this.btnTest.Click += new System.EventHandler(this.btnTest_Click);
 			// 
 			// btnStart
 			// 
@@ -1494,7 +1494,7 @@
 			this.btnStart.ImageList = this.imageList2;
 			this.btnStart.ImageIndex = 0;
 			this.btnStart.Enabled = false;
-			this.btnStart.Click += new System.Windows.Forms.EventHandler(this.btnStart_Click);
+			this.btnStart.Click += new System.EventHandler(this.btnStart_Click);
 			// 
 			// btnStop
 			// 
@@ -1504,7 +1504,7 @@
 			this.btnStop.ImageList = this.imageList2;
 			this.btnStop.ImageIndex = 0;
 			this.btnStop.Enabled = false;
-			this.btnStop.Click += new System.Windows.Forms.EventHandler(this.btnStop_Click);
+			this.btnStop.Click += new System.EventHandler(this.btnStop_Click);
 			// 
 			// btnMute
 			// 
@@ -1514,7 +1514,7 @@
 			this.btnMute.ImageList = this.imageList2;
 			this.btnMute.ImageIndex = 0;
 			this.btnMute.Enabled = false;
-			this.btnMute.Click += new System.Windows.Forms.EventHandler(this.btnMute_Click);
+			this.btnMute.Click += new System.EventHandler(this.btnMute_Click);
 			// 
 			// label31
 			// 
@@ -1529,7 +1529,7 @@
 			this.cmbcontroller.Name = "cmbcontroller";
 			this.cmbcontroller.Size = new System.Drawing.Size(156, 21);
 			this.cmbcontroller.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbcontroller.SelectedIndexChanged += new System.Windows.Forms.EventHandler(this.cmbcontroller_SelectedIndexChanged);
+			this.cmbcontroller.SelectedIndexChanged += new System.EventHandler(this.cmbcontroller_SelectedIndexChanged);
 			// 
 			// label32
 			// 
@@ -1545,7 +1545,7 @@
 			this.nudID.Size = new System.Drawing.Size(56, 20);
 			this.nudID.Maximum = new decimal(new int[] {247, 0, 0, 0});
 			this.nudID.Value = new decimal(new int[] {1, 0, 0, 0});
-			this.nudID.ValueChanged += new System.Windows.Forms.EventHandler(this.nudID_ValueChanged);
+			this.nudID.ValueChanged += new System.EventHandler(this.nudID_ValueChanged);
 			// 
 			// lblSn
 			// 
@@ -1575,7 +1575,7 @@
 			this.cmbModbus.Size = new System.Drawing.Size(76, 21);
 			this.cmbModbus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbModbus.Items.AddRange(new object[] {"RTU", "ASCII", "TCP"});
-			this.cmbModbus.SelectedIndexChanged += new System.Windows.Forms.EventHandler(this.cmbModbus_SelectedIndexChanged);
+			this.cmbModbus.SelectedIndexChanged += new System.EventHandler(this.cmbModbus_SelectedIndexChanged);
 			// 
 			// chkRec
 			// 
@@ -1583,7 +1583,7 @@
 			this.chkRec.Name = "chkRec";
 			this.chkRec.Size = new System.Drawing.Size(76, 20);
 			this.chkRec.Text = "";
-			this.chkRec.CheckedChanged += new System.Windows.Forms.EventHandler(this.chkRec_CheckedChanged);
+			this.chkRec.CheckedChanged += new System.EventHandler(this.chkRec_CheckedChanged);
 			// 
 			// label27
 			// 
@@ -1600,7 +1600,7 @@
 			this.nudjk1.Minimum = new decimal(new int[] {1, 0, 0, 0});
 			this.nudjk1.Maximum = new decimal(new int[] {3600, 0, 0, 0});
 			this.nudjk1.Value = new decimal(new int[] {10, 0, 0, 0});
-			this.nudjk1.ValueChanged += new System.Windows.Forms.EventHandler(this.nudjk1_ValueChanged);
+			this.nudjk1.ValueChanged += new System.EventHandler(this.nudjk1_ValueChanged);
 			// 
 			// label28
 			// 
@@ -1615,7 +1615,7 @@
 			this.rbnCom.Name = "rbnCom";
 			this.rbnCom.Size = new System.Drawing.Size(80, 20);
 			this.rbnCom.Text = "";
-			this.rbnCom.CheckedChanged += new System.Windows.Forms.EventHandler(this.rbnCom_CheckedChanged);
+			this.rbnCom.CheckedChanged += new System.EventHandler(this.rbnCom_CheckedChanged);
 			// 
 			// rbnModem
 			// 
@@ -1623,7 +1623,7 @@
 			this.rbnModem.Name = "rbnModem";
 			this.rbnModem.Size = new System.Drawing.Size(80, 20);
 			this.rbnModem.Text = "Modem";
-			this.rbnModem.CheckedChanged += new System.Windows.Forms.EventHandler(this.rbnCom_CheckedChanged);
+			this.rbnModem.CheckedChanged += new System.EventHandler(this.rbnCom_CheckedChanged);
 			// 
 			// rbnNet
 			// 
@@ -1631,7 +1631,7 @@
 			this.rbnNet.Name = "rbnNet";
 			this.rbnNet.Size = new System.Drawing.Size(80, 20);
 			this.rbnNet.Text = "Network";
-			this.rbnNet.CheckedChanged += new System.Windows.Forms.EventHandler(this.rbnCom_CheckedChanged);
+			this.rbnNet.CheckedChanged += new System.EventHandler(this.rbnCom_CheckedChanged);
 			// 
 			// rbnClient
 			// 
@@ -1639,7 +1639,7 @@
 			this.rbnClient.Name = "rbnClient";
 			this.rbnClient.Size = new System.Drawing.Size(80, 20);
 			this.rbnClient.Text = "Client";
-			this.rbnClient.CheckedChanged += new System.Windows.Forms.EventHandler(this.rbnCom_CheckedChanged);
+			this.rbnClient.CheckedChanged += new System.EventHandler(this.rbnCom_CheckedChanged);
 			// 
 			// label29
 			// 
@@ -1653,8 +1653,8 @@
 			this.cmbComPort.Location = new System.Drawing.Point(80, 63);
 			this.cmbComPort.Name = "cmbComPort";
 			this.cmbComPort.Size = new System.Drawing.Size(164, 21);
-			this.cmbComPort.DropDown += new System.Windows.Forms.EventHandler(this.cmbComPort_DropDown);
-			this.cmbComPort.SelectedIndexChanged += new System.Windows.Forms.EventHandler(this.cmbComPort_SelectedIndexChanged);
+			this.cmbComPort.DropDown += new System.EventHandler(this.cmbComPort_DropDown);
+			this.cmbComPort.SelectedIndexChanged += new System.EventHandler(this.cmbComPort_SelectedIndexChanged);
 			// 
 			// label30
 			// 
@@ -1668,7 +1668,7 @@
 			this.txtPhoneNumber.Location = new System.Drawing.Point(80, 90);
 			this.txtPhoneNumber.Name = "txtPhoneNumber";
 			this.txtPhoneNumber.Size = new System.Drawing.Size(164, 20);
-			this.txtPhoneNumber.TextChanged += new System.Windows.Forms.EventHandler(this.txtPhoneNumber_TextChanged);
+			this.txtPhoneNumber.TextChanged += new System.EventHandler(this.txtPhoneNumber_TextChanged);
 			// 
 			// timer1
 			// 
@@ -1703,12 +1703,12 @@
 			this.Name = "Form1";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Controller";
-			this.Load += new System.Windows.Forms.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.Form1_Load);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
-			this.Closed += new System.Windows.Forms.EventHandler(this.Form1_Closed);
+			this.Closed += new System.EventHandler(this.Form1_Closed);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form1_Paint);
-			this.Move += new System.Windows.Forms.EventHandler(this.Form1_Move);
-			this.SizeChanged += new System.Windows.Forms.EventHandler(this.Form1_SizeChanged);
+			this.Move += new System.EventHandler(this.Form1_Move);
+			this.SizeChanged += new System.EventHandler(this.Form1_SizeChanged);
 			((System.ComponentModel.ISupportInitialize)(this.timer1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.jktimer)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.alarmTimer)).EndInit();
