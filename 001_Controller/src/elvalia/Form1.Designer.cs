@@ -4,7 +4,6 @@
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ToolBar toolBar1;
-		private System.Windows.Forms.Panel panel5;
 		private System.Windows.Forms.Panel pnlAdr;
 		private System.Windows.Forms.Panel pnlBtn;
 		private System.Windows.Forms.Panel pnlDl0;
@@ -15,7 +14,6 @@
 		private System.Windows.Forms.Button btnAlleft;
 		private System.Windows.Forms.Button btnAlup;
 		private System.Windows.Forms.Button btnAlright;
-		private System.Windows.Forms.TextBox txbNo;
 		private System.Windows.Forms.LinkLabel linkLabel1;
 		private System.Windows.Forms.PictureBox pictureBox2;
 		private System.Windows.Forms.Button btnSetCom;
@@ -116,6 +114,7 @@
 		private global::Meter.gbWave gbWave4;
 		private System.Windows.Forms.Label label33;
 		private System.Windows.Forms.TextBox txtStaus;
+		private System.Windows.Forms.Panel panel5;
 		private System.Windows.Forms.Panel pnlMeter;
 		private System.Windows.Forms.Panel pnlSetup;
 		private System.Windows.Forms.GroupBox gbxContro;
@@ -139,6 +138,7 @@
 		private System.Windows.Forms.Label label27;
 		private System.Windows.Forms.NumericUpDown nudjk1;
 		private System.Windows.Forms.Label label28;
+		private System.Windows.Forms.TextBox txbNo;
 		private System.Windows.Forms.RadioButton rbnCom;
 		private System.Windows.Forms.RadioButton rbnModem;
 		private System.Windows.Forms.RadioButton rbnNet;
@@ -170,7 +170,6 @@
 		{
 			this.components = new System.ComponentModel.Container();
 			this.toolBar1 = new System.Windows.Forms.ToolBar();
-			this.panel5 = new System.Windows.Forms.Panel();
 			this.pnlAdr = new System.Windows.Forms.Panel();
 			this.pnlBtn = new System.Windows.Forms.Panel();
 			this.pnlDl0 = new System.Windows.Forms.Panel();
@@ -181,7 +180,6 @@
 			this.btnAlleft = new System.Windows.Forms.Button();
 			this.btnAlup = new System.Windows.Forms.Button();
 			this.btnAlright = new System.Windows.Forms.Button();
-			this.txbNo = new System.Windows.Forms.TextBox();
 			this.linkLabel1 = new System.Windows.Forms.LinkLabel();
 			this.pictureBox2 = new System.Windows.Forms.PictureBox();
 			this.btnSetCom = new System.Windows.Forms.Button();
@@ -282,6 +280,7 @@
 			this.gbWave4 = new global::Meter.gbWave();
 			this.label33 = new System.Windows.Forms.Label();
 			this.txtStaus = new System.Windows.Forms.TextBox();
+			this.panel5 = new System.Windows.Forms.Panel();
 			this.pnlMeter = new System.Windows.Forms.Panel();
 			this.pnlSetup = new System.Windows.Forms.Panel();
 			this.gbxContro = new System.Windows.Forms.GroupBox();
@@ -305,6 +304,7 @@
 			this.label27 = new System.Windows.Forms.Label();
 			this.nudjk1 = new System.Windows.Forms.NumericUpDown();
 			this.label28 = new System.Windows.Forms.Label();
+			this.txbNo = new System.Windows.Forms.TextBox();
 			this.rbnCom = new System.Windows.Forms.RadioButton();
 			this.rbnModem = new System.Windows.Forms.RadioButton();
 			this.rbnNet = new System.Windows.Forms.RadioButton();
@@ -348,6 +348,7 @@
 			((System.ComponentModel.ISupportInitialize)(this.nudID)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudjk1)).BeginInit();
 			this.panel5.SuspendLayout();
+			this.panel1.SuspendLayout();
 			this.pnlAdr.SuspendLayout();
 			this.pnlBtn.SuspendLayout();
 			this.pnlDl0.SuspendLayout();
@@ -357,7 +358,6 @@
 			this.pnleWave.SuspendLayout();
 			this.pnleWave1.SuspendLayout();
 			this.pnleWave2.SuspendLayout();
-			this.panel1.SuspendLayout();
 			this.pnlSetup.SuspendLayout();
 			this.gbxContro.SuspendLayout();
 			this.gbxLine.SuspendLayout();
@@ -435,22 +435,6 @@
 			this.toolBar1.Buttons.AddRange(new System.Windows.Forms.ToolBarButton[] {this.toolBarButton1, this.tbbOpen, this.toolBarButton2, this.tbbPlay, this.tbbTop, this.tbbBottom, this.tbbStop, this.toolBarButton3, this.tbbSetup, this.tbbReturn});
 			this.toolBar1.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar1_ButtonClick);
 			// 
-			// panel5
-			// 
-			this.panel5.Controls.AddRange(new System.Windows.Forms.Control[] {
-				this.btnLine,
-				this.btnNet,
-				this.btnAlleft,
-				this.btnAlup,
-				this.btnAlright,
-				this.txbNo,
-				this.linkLabel1,
-				this.pictureBox2});
-			this.panel5.Location = new System.Drawing.Point(844, 30);
-			this.panel5.Name = "panel5";
-			this.panel5.Size = new System.Drawing.Size(130, 240);
-			this.panel5.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-			// 
 			// pnlAdr
 			// 
 			this.pnlAdr.Controls.AddRange(new System.Windows.Forms.Control[] {
@@ -504,7 +488,7 @@
 				this.button4,
 				this.btnHelp,
 				this.btnAbout});
-			this.pnlBtn.Location = new System.Drawing.Point(52, 657);
+			this.pnlBtn.Location = new System.Drawing.Point(52, 669);
 			this.pnlBtn.Name = "pnlBtn";
 			this.pnlBtn.Size = new System.Drawing.Size(900, 40);
 			// 
@@ -539,13 +523,15 @@
 			// panel1
 			// 
 			this.panel1.Controls.AddRange(new System.Windows.Forms.Control[] {
+				this.linkLabel1,
 				this.label33,
 				this.txtStaus,
+				this.panel5,
 				this.pnlMeter,
 				this.pnlSetup});
 			this.panel1.Location = new System.Drawing.Point(20, 331);
 			this.panel1.Name = "panel1";
-			this.panel1.Size = new System.Drawing.Size(954, 320);
+			this.panel1.Size = new System.Drawing.Size(954, 332);
 			this.panel1.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
 			// 
 			// btnLine
@@ -603,24 +589,17 @@
 			this.btnAlright.Text = "Exit";
 			this.btnAlright.Click += new System.EventHandler(this.btnAlright_Click);
 			// 
-			// txbNo
-			// 
-			this.txbNo.Location = new System.Drawing.Point(6, 196);
-			this.txbNo.Name = "txbNo";
-			this.txbNo.Size = new System.Drawing.Size(118, 20);
-			this.txbNo.Visible = false;
-			// 
 			// linkLabel1
 			// 
-			this.linkLabel1.Location = new System.Drawing.Point(6, 220);
+			this.linkLabel1.Location = new System.Drawing.Point(560, 4);
 			this.linkLabel1.Name = "linkLabel1";
-			this.linkLabel1.Size = new System.Drawing.Size(118, 16);
+			this.linkLabel1.Size = new System.Drawing.Size(260, 16);
 			this.linkLabel1.Text = "";
 			this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
 			// 
 			// pictureBox2
 			// 
-			this.pictureBox2.Location = new System.Drawing.Point(6, 196);
+			this.pictureBox2.Location = new System.Drawing.Point(6, 6);
 			this.pictureBox2.Name = "pictureBox2";
 			this.pictureBox2.Size = new System.Drawing.Size(118, 40);
 			this.pictureBox2.Visible = false;
@@ -1389,11 +1368,25 @@
 			this.txtStaus.Size = new System.Drawing.Size(480, 20);
 			this.txtStaus.ReadOnly = true;
 			// 
+			// panel5
+			// 
+			this.panel5.Controls.AddRange(new System.Windows.Forms.Control[] {
+				this.btnLine,
+				this.btnNet,
+				this.btnAlleft,
+				this.btnAlup,
+				this.btnAlright,
+				this.pictureBox2});
+			this.panel5.Location = new System.Drawing.Point(824, 22);
+			this.panel5.Name = "panel5";
+			this.panel5.Size = new System.Drawing.Size(130, 190);
+			this.panel5.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			// 
 			// pnlMeter
 			// 
 			this.pnlMeter.Location = new System.Drawing.Point(0, 22);
 			this.pnlMeter.Name = "pnlMeter";
-			this.pnlMeter.Size = new System.Drawing.Size(954, 180);
+			this.pnlMeter.Size = new System.Drawing.Size(820, 180);
 			this.pnlMeter.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			// 
 			// pnlSetup
@@ -1408,7 +1401,7 @@
 				this.btnStart,
 				this.btnStop,
 				this.btnMute});
-			this.pnlSetup.Location = new System.Drawing.Point(7, 204);
+			this.pnlSetup.Location = new System.Drawing.Point(7, 214);
 			this.pnlSetup.Name = "pnlSetup";
 			this.pnlSetup.Size = new System.Drawing.Size(940, 118);
 			// 
@@ -1434,6 +1427,7 @@
 			// gbxLine
 			// 
 			this.gbxLine.Controls.AddRange(new System.Windows.Forms.Control[] {
+				this.txbNo,
 				this.rbnCom,
 				this.rbnModem,
 				this.rbnNet,
@@ -1529,7 +1523,7 @@
 			this.cmbcontroller.Name = "cmbcontroller";
 			this.cmbcontroller.Size = new System.Drawing.Size(156, 21);
 			this.cmbcontroller.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cmbcontroller.SelectedIndexChanged += new System.EventHandler(this.cmbcontroller_SelectedIndexChanged);
+			this.cmbcontroller.SelectionChangeCommitted += new System.EventHandler(this.cmbcontroller_SelectedIndexChanged);
 			// 
 			// label32
 			// 
@@ -1608,6 +1602,13 @@
 			this.label28.Name = "label28";
 			this.label28.Size = new System.Drawing.Size(20, 16);
 			this.label28.Text = "";
+			// 
+			// txbNo
+			// 
+			this.txbNo.Location = new System.Drawing.Point(172, 37);
+			this.txbNo.Name = "txbNo";
+			this.txbNo.Size = new System.Drawing.Size(72, 20);
+			this.txbNo.Visible = false;
 			// 
 			// rbnCom
 			// 
@@ -1691,10 +1692,9 @@
 			// Form1
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
-			this.ClientSize = new System.Drawing.Size(994, 721);
+			this.ClientSize = new System.Drawing.Size(994, 740);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 				this.toolBar1,
-				this.panel5,
 				this.pnlAdr,
 				this.pnlBtn,
 				this.pnlDl0,
@@ -1704,7 +1704,7 @@
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Controller";
 			this.Load += new System.EventHandler(this.Form1_Load);
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing1);
 			this.Closed += new System.EventHandler(this.Form1_Closed);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form1_Paint);
 			this.Move += new System.EventHandler(this.Form1_Move);
@@ -1727,6 +1727,7 @@
 			((System.ComponentModel.ISupportInitialize)(this.nudID)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudjk1)).EndInit();
 			this.panel5.ResumeLayout(false);
+			this.panel1.ResumeLayout(false);
 			this.pnlAdr.ResumeLayout(false);
 			this.pnlBtn.ResumeLayout(false);
 			this.pnlDl0.ResumeLayout(false);
@@ -1736,7 +1737,6 @@
 			this.pnleWave.ResumeLayout(false);
 			this.pnleWave1.ResumeLayout(false);
 			this.pnleWave2.ResumeLayout(false);
-			this.panel1.ResumeLayout(false);
 			this.pnlSetup.ResumeLayout(false);
 			this.gbxContro.ResumeLayout(false);
 			this.gbxLine.ResumeLayout(false);

@@ -123,6 +123,20 @@ namespace elvalia
 			InitializeComponent();
 		}
 
+		private bool bclosing;
+
+		/// <summary>
+		/// Form1_Closing 只执行一次: 它调用 Application.Exit, Mono 的 Exit 又触发 Closing (.NET 不会)
+		/// </summary>
+		private void Form1_Closing1(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			if (!bclosing)
+			{
+				bclosing = true;
+				Form1_Closing(sender, e);
+			}
+		}
+
 		private void df()
 		{
 			if (components != null)
