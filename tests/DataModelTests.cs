@@ -41,6 +41,7 @@ public class DataModelTests
         using (TempDataFolder folder = new TempDataFolder())
         {
             frmData data = new frmData();
+            data.definedtdatarec();
             data.recdatasave("0100", new byte[] { 1, 3, 4, 0x12, 0x34, 0, 7, 0, 0 });
             data.saverecdata();
             string file = Directory.GetFiles(folder.Path, "*.rec", SearchOption.AllDirectories)[0];

@@ -224,7 +224,6 @@ namespace elvalia
 					case gbT m: if (iact == 0) m.readdata(); else if (iact == 1) m.Highlight = b; else { m.cLanguage = cLanguage; m.setlanguage(); } break;
 					case gbV m: if (iact == 0) m.readdata(); else if (iact == 1) m.Highlight = b; else { m.cLanguage = cLanguage; m.setlanguage(); } break;
 					case gbOl m: if (iact == 0) m.readdata(); else if (iact == 1) m.Highlight = b; else { m.cLanguage = cLanguage; m.setlanguage(); } break;
-					case gbList m: if (iact == 0) m.readdata(); else if (iact == 1) m.Highlight = b; else { m.cLanguage = cLanguage; m.setlanguage(); } break;
 				}
 			}
 		}
