@@ -684,29 +684,13 @@ namespace elvalia
 			frmadjust.itemTabControl1.readdata();
 		}
 
-		private bool canshupsw(object sender)
-		{
-			frmCanshuPsw frmorder = new frmCanshuPsw();
-			frmorder.frmdata = frmdata;
-			frmorder.ShowDialog(((Control)sender).FindForm());
-			if (frmorder.DialogResult == DialogResult.No)
-			{
-				txtStaus.Text = frmdata.menulanguage.getText("txtStausText21");
-			}
-			return frmorder.DialogResult == DialogResult.OK;
-		}
-
 		/// <summary>
 		/// 参数窗体的按钮与行按钮接到本窗体的读写
 		/// </summary>
-		private void setparamform(itemTabControl tab, Button btnRead1, Button btnSetup1, Button btnPreset1, Button btnSave1, Button btnLoad1, Button btnClose1)
+		private void setparamform(itemTabControl tab, Button btnRead1, Button btnSetup1)
 		{
 			btnRead1.Click += new EventHandler(btnRead_Click);
 			btnSetup1.Click += new EventHandler(btnWri_Click);
-			btnPreset1.Click += delegate { tab.setdefault(); };
-			btnSave1.Click += new EventHandler(btnSave_Click);
-			btnLoad1.Click += new EventHandler(btnLoad_Click);
-			btnClose1.Click += delegate(object sender, EventArgs e) { ((Control)sender).FindForm().DialogResult = DialogResult.Cancel; };
 			tab.onLineButtonClicked += new LineButtonClicked(itemparam_write);
 			tab.onLineButtonClicked1 += new LineButtonClicked1(itempsw_write);
 			tab.onLineButtonClicked2 += new LineButtonClicked2(itemdatetime_write);
@@ -717,16 +701,13 @@ namespace elvalia
 		private void setfrmSetParam()
 		{
 			frmSetParam f = frmsetparam;
-			setparamform(f.itemTabControl1, f.btnRead, f.btnSetup, f.btnPreset, f.btnSave, f.btnLoad, f.btnClose);
-			f.btnPsw.Click += delegate(object sender, EventArgs e) { if (canshupsw(sender)) f.itemTabControl1.bSetSetup = true; };
-			f.button1.Click += delegate(object sender, EventArgs e) { if (canshupsw(sender)) f.itemTabControl1.bSetCalib = true; };
+			setparamform(f.itemTabControl1, f.btnRead, f.btnSetup);
 		}
 
 		private void setfrmadjust()
 		{
 			frmSetCalib f = frmadjust;
-			setparamform(f.itemTabControl1, f.btnRead, f.btnSetup, f.btnPreset, f.btnSave, f.btnLoad, f.btnClose);
-			f.btnPsw.Click += delegate(object sender, EventArgs e) { if (canshupsw(sender)) f.itemTabControl1.bSetCalib = true; };
+			setparamform(f.itemTabControl1, f.btnRead, f.btnSetup);
 		}
 		#endregion
 	}
