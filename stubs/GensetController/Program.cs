@@ -39,8 +39,8 @@
 //        the rest 0
 //   0400-05FF alarm records (iAlmRecAdrStart..iAlmRecAdrEnd): 8 pages of 64 words (iAlmRecPageSize),
 //        8-byte records (iAlmRecAdrLength) YY MM DD hh mm ss alarm pre-alarm (binary, cAlmRecIDtype DateTime)
-//   0800-0FFF data records (iDataRecAdrStart..iDataRecAdrEnd): 16 pages of 128 words (iDataRecPageSize),
-//        128-byte records (iDataRecAdrLength) = copy of 0000-003F (iDataRecToAdrStart1..End1),
+//   0800-0FFF data records (iDataRecAdrStart..iDataRecAdrEnd): 32 pages of 64 words (iDataRecPageSize),
+//        one 128-byte record per page (iDataRecAdrLength) = copy of 0000-003F (iDataRecToAdrStart1..End1),
 //        date/time inside at 0030 (BCD, cDtFormat BCD); one record every --rec seconds
 //   1022 RTU number (= --sn)      2000 preset register of the broadcast preset (kept as written)
 using System;
@@ -68,7 +68,7 @@ namespace GensetController
 		public const int AdrCalib = 0x0200, CalGenU = 0x0200, CalGenI = 0x0203, CalMainsU = 0x0206, CalBattery = 0x0209, CalOilP = 0x020A, CalWaterT = 0x020B;
 		// records
 		public const int AlmRecStart = 0x0400, AlmRecPageWords = 64, AlmRecBytes = 8, AlmRecSlots = 128;
-		public const int DataRecStart = 0x0800, DataRecPageWords = 128, DataRecSlots = 32;
+		public const int DataRecStart = 0x0800, DataRecPageWords = 64, DataRecSlots = 32;
 		public const int AdrRtuNumber = 0x1022;
 		// lamp / command bits
 		public const int BitCont = 0, BitAuto = 1, BitMan = 2, BitTest = 3, BitStart = 4, BitStop = 5, BitMute = 6;
@@ -323,7 +323,7 @@ One line per request is printed on stdout.");
 		static void DataRecord()
 		{
 			int slot = Reg[AdrDataRecPointer] % DataRecSlots;
-			int a = DataRecStart + slot * MonitorWords;
+			int a = DataRecStart + slot * DataRecPageWords;
 			Array.Copy(Reg, AdrMonitor, Reg, a, MonitorWords);
 			Reg[AdrDataRecPointer] = (ushort)((slot + 1) % DataRecSlots);
 			Log("record", "data record " + slot + " at " + a.ToString("X4"));

@@ -94,6 +94,8 @@ namespace elvalia
                     }
                     return;
                 }
+                if (this.serialport1.IsOpen && (this.serialport1.BytesToRead > 0))
+                    this.DataReceviedHandler(this.serialport1, null); // Mono never raises DataReceived
                 int giTimes = this.giTimes;
                 if (giTimes == 0)
                 {

@@ -652,6 +652,8 @@ namespace elvalia
 					cText = frmdata.menulanguage.getText("txtStausText3");
 					txtStaus.Text = cText + Convert.ToString(Module1.imodemwait);
 					Module1.imodemwait--;
+					if(serialport1.IsOpen && serialport1.BytesToRead > 0)
+						DataReceviedHandler(serialport1, null); // Mono never raises DataReceived
 					if(serialport1.CDHolding)
 					{
 						txtStaus.Text = frmdata.menulanguage.getText("txtStausText32");
