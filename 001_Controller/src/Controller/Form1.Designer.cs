@@ -854,7 +854,7 @@ namespace elvalia
             string text4;
             Color white = Color.White;
 
-            num4 = 1;
+            num4 = 0;
             do
             {
                 int temp14 = num4;

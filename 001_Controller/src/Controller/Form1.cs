@@ -31,6 +31,7 @@ namespace elvalia
                             {
                                 this.gcReadType = "Monitor";
                                 this.ibtndelay = 0;
+                                this.alSendData.Clear(); // else the command write is sent again
                                 this.getjkadr();
                                 this.sendtonetNoC();
                             }
@@ -42,6 +43,7 @@ namespace elvalia
                         }
                         else
                         {
+                            this.bNetSentOver = false; // once per round, not on every 10 ms tick
                             this.txtStaus.Text = frmdata.menulanguage.getText("txtStausText35");
                             if (this.gcReadType.Equals("ReadDataRecPointer"))
                             {

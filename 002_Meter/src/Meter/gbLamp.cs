@@ -141,9 +141,10 @@ namespace Meter
 			for (int i = 1; drmeter != null && i <= 8; i++)
 			{
 				String lcCode = Convert.ToString(drmeter[gcItemColumn + i]).Trim();
-				if (lcCode.Length == 0 || dsSys1.dtAdr.Rows.Find(new object[] { lccontroller_type, lcCode }) == null)
+				bool bLamp = gbLampRows && dsSys1.dtLamp.Rows.Find(new object[] { lccontroller_type, lcCode }) != null; // a dtLamp lamp id
+				if (lcCode.Length == 0 || (!bLamp && dsSys1.dtAdr.Rows.Find(new object[] { lccontroller_type, lcCode }) == null))
 					continue;
-				ListViewItem item = new ListViewItem(new String[] { frmdata.menulanguage.getTypeText("dtAdr_" + lcCode), "" });
+				ListViewItem item = new ListViewItem(new String[] { frmdata.menulanguage.getTypeText((bLamp ? "dtLamp_" : "dtAdr_") + lcCode), "" });
 				item.Tag = lcCode;
 				item.UseItemStyleForSubItems = true;
 				listView1.Items.Add(item);
@@ -158,6 +159,12 @@ namespace Meter
 		{
 			foreach (ListViewItem item in listView1.Items)
 			{
+				if (gbLampRows && dsSys1.dtLamp.Rows.Find(new object[] { lccontroller_type, item.Tag }) != null)
+				{
+					item.BackColor = frmdata.getlamp(Convert.ToString(item.Tag)) ? Color.Lime : Color.Gray;
+					item.ForeColor = Color.Black;
+					continue;
+				}
 				DataRow dr = dsSys1.dtAdr.Rows.Find(new object[] { lccontroller_type, item.Tag });
 				if (dr == null)
 					continue;
