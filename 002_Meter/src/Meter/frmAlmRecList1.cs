@@ -1123,7 +1123,7 @@ namespace Meter
 					{
 						cFilter = cFilter + " AND ";
 					}
-					cFilter = cFilter + "[PreAlarm] ="+"'"+cdatetimefrom+"'";
+					cFilter = cFilter + "[PreAlarm] ="+"'"+cdatetimefrom.Replace("'", "''")+"'";
 					cbrowse = cbrowse + this.checkBox3.Text + "=" + cdatetimefrom;
 					cbrowse = cbrowse + " ; ";
 				}
@@ -1138,7 +1138,7 @@ namespace Meter
 					{
 						cFilter = cFilter + " AND ";
 					}
-					cFilter = cFilter + "[Alarm] ="+"'"+cdatetimefrom+"'";
+					cFilter = cFilter + "[Alarm] ="+"'"+cdatetimefrom.Replace("'", "''")+"'";
 					cbrowse = cbrowse + this.checkBox4.Text + "=" + cdatetimefrom;
 					cbrowse = cbrowse + " ; ";
 				}
@@ -1274,6 +1274,7 @@ namespace Meter
 			int iCount2 =0;
 			string cFilter3; 
 			string cFilter4;
+			calarm = calarm.Replace("'", "''");
 			if (calarm.Trim().Length > 0)
 			{
 				if (cfilter1.Length >2)
@@ -1403,7 +1404,7 @@ namespace Meter
                         Column5.Width = 170;
                         totalalarm1("ym", 2, cFilter);
                     }
-                    if (comboBox4.Text.Equals(frmdata.menulanguage.getText("frmAlmRecList_comboBox3_Items_2")))
+                    else if (comboBox4.Text.Equals(frmdata.menulanguage.getText("frmAlmRecList_comboBox3_Items_2")))
                     {
                         Column1.Width = 100;
                         Column5.Width = 170;

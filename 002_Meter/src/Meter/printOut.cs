@@ -230,7 +230,7 @@ namespace Meter
                 line.SetValue("Voltage L1-L2", 6);
                 line.SetValue("Power Factor L1：", 7);
                 line.SetValue("Active Power L1", 8);
-                line.SetValue("Voltage L3-N", 9);
+                line.SetValue("Voltage L2-N", 9);
                 line.SetValue("Voltage L2-L3", 10);
                 line.SetValue("Power Factor L2：", 11);
                 line.SetValue("Active Power L2", 12);

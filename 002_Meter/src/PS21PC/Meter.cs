@@ -197,6 +197,8 @@ namespace Meter
 			gcSetupiniFile = gcurrentpath + "\\data\\setup.ini";
 			birecdata = new Byte [1073152];
 			irecno = 0;
+			biAlmrecdata = new Byte [1073152];
+			biDatarecdata = new Byte [1073152];
 
 			ialmrecno = 0;
 			idatarecno = 0;
@@ -204,6 +206,7 @@ namespace Meter
 			bDispLogo = true;
 
 			initdata();
+			definedtdatarec();
 		}
 
 		public void initdata()
@@ -234,6 +237,9 @@ namespace Meter
 
 			dsrecords = new dsRecords();
 			htRead = new Hashtable();
+			recarray = new recArray();
+			recarray.dsSys1 = dssys;
+			recarray.htRead = htRead;
 
 			menulanguage.gcTextFile = "English_sysmenu.ini";
 			menulanguage.gcTypeTextFile = "English_typestext.ini";
@@ -758,7 +764,7 @@ namespace Meter
 						if (j < i) {
 							do {
 								int I = Convert.ToInt16 (gbpsw.Substring (j * 4, 4));
-								if (I >= 999 && I <= 1255) {
+								if (I >= 1000 && I <= 1255) {
 									obytes [j] = Convert.ToByte (Convert.ToInt16 (I -1000));
 								}
 								j = j + 1;
@@ -1384,7 +1390,7 @@ namespace Meter
 
 							biDatarecdata [idatarecno + 8]= Convert.ToByte (giDataRecToAdrStart1 & 0xFF);
 
-							biDatarecdata [idatarecno + 9]= Convert.ToByte (len & 0xFF);
+							biDatarecdata [idatarecno + 9]= Convert.ToByte (giDataRecAdrLength & 0xFF);
 
 							Array.Copy (breceive, ibegin + 3 + j, biDatarecdata, (idatarecno + 10), giDataRecAdrLength);
 
@@ -1403,6 +1409,7 @@ namespace Meter
 						iflag = 3;
 					}
 					j = j + giDataRecAdrLength;
+					i = i + giDataRecAdrLength;
 				}
 			}
 			giReadRecdataDateflag = iflag;
