@@ -1165,7 +1165,7 @@ namespace Meter
                         Column5.Width= 170;
                         totalalarm1("ym",2, cFilter);
                     }
-                    else if(comboBox4.Text.Equals(gettext("comboBox3_Items_2")))
+                    if(comboBox4.Text.Equals(gettext("comboBox3_Items_2")))
                     {
                         Column1.Width= 100;
                         Column5.Width= 170;

@@ -1404,7 +1404,7 @@ namespace Meter
                         Column5.Width = 170;
                         totalalarm1("ym", 2, cFilter);
                     }
-                    else if (comboBox4.Text.Equals(frmdata.menulanguage.getText("frmAlmRecList_comboBox3_Items_2")))
+                    if (comboBox4.Text.Equals(frmdata.menulanguage.getText("frmAlmRecList_comboBox3_Items_2")))
                     {
                         Column1.Width = 100;
                         Column5.Width = 170;
