@@ -127,6 +127,40 @@ public class RecordsTests
         }
     }
 
+    // numbered alarm records (ID, alarm, prealarm): an .alm file loads, and the numbered list exports and imports them with their IDs
+    [Fact]
+    public void NumberedAlarmRecordsAlmAndListImport()
+    {
+        using (TempDataFolder folder = new TempDataFolder())
+        {
+            frmData d = Data();
+            d.gcAlmRecIDtype = "Number";
+            d.giAlmRecAdrLength = 4;
+            d.giAlmRecIDlen = 2;
+            d.readAlmRecdata(Reply(0, 7, 11, 1, 0, 8, 0, 2), 0, 1);
+            d.savealmrecdata();
+            frmData d2 = Data();
+            d2.gcAlmRecIDtype = "Number";
+            d2.giAlmRecAdrLength = 4;
+            d2.giAlmRecIDlen = 2;
+            Assert.Equal(1, d2.loadrecfile(Directory.GetFiles(folder.Path, "*.alm", SearchOption.AllDirectories)[0]));
+            Assert.Equal(2, d2.dsrecords.dtAlarm1.Rows.Count);
+
+            frmAlmRecList1 f = new frmAlmRecList1();
+            f.frmdata = d;
+            f.Show();
+            using (Answer(Path.Combine(folder.Path, "alarms.xml")))
+            {
+                Call(f, "button1_Click");
+                d.dsrecords.dtAlarm1.Clear();
+                Call(f, "button10_Click");
+            }
+            f.Close();
+            Assert.Equal(2, d.dsrecords.dtAlarm1.Rows.Count);
+            Assert.Equal(11, d.dsrecords.dtAlarm1.Select("alarmID = 7")[0]["AlarmCode"]);
+        }
+    }
+
     // print preview of the form page through printOut.printclick and frmPrintSet
     [Fact]
     public void PrintPreviewBuildsPages()

@@ -17,7 +17,7 @@ namespace Meter
 			dtAlarm = definetable("dtAlarm");
 			dtAlarm.PrimaryKey = new DataColumn[] {dtAlarm.Columns["Datetime"]};
 			dtAlarm1 = definetable("dtAlarm1");
-			dtAlarm1.Columns.Add("iNo", typeof(int));
+			dtAlarm1.Columns.Add("iNo", typeof(int)).DefaultValue = -1;
 			dtAlarm1.PrimaryKey = new DataColumn[] {dtAlarm1.Columns["alarmID"], dtAlarm1.Columns["iNo"], dtAlarm1.Columns["Datetime"]};
 		}
 

@@ -834,6 +834,8 @@ namespace Meter
 						drout[myDataColumn3.ColumnName] = row["PreAlarm"];
 						drout[myDataColumn4.ColumnName] = row["AlarmCode"];
 						drout[myDataColumn5.ColumnName] = row["Alarm"];
+						drout["alarmID"] = row["alarmID"];
+						drout["iNo"] = row["iNo"];
 						outTable.Rows.Add(drout);
 					}
 					outDataSet.AcceptChanges();
@@ -1646,6 +1648,8 @@ namespace Meter
 			myDataColumn5.ColumnName = frmdata.menulanguage.getText("frmAlmRecList_dataGridTextBoxColumn6_HeaderText");
 			// Add the column to the table.
 			outTable.Columns.Add(myDataColumn5);
+			outTable.Columns.Add("alarmID", typeof(int));
+			outTable.Columns.Add("iNo", typeof(int));
 
 			// Create a DataSet and put myTable in it.
 			outDataSet = new DataSet("AlarmRecords");
@@ -1697,11 +1701,13 @@ namespace Meter
 						cy = dtHead.ToString("yyyy");
 						cym = dtHead.ToString("yyyyMM");
 						cymd = dtHead.ToString("yyyyMMdd");
-						frmnew=frmdata.dsrecords.dtAlarm1.Rows.Find(dtHead);
+						frmnew=frmdata.dsrecords.dtAlarm1.Rows.Find(new object[] {row["alarmID"], row["iNo"], dtHead});
 						if (frmnew==null)	//不存在
 						{
 							frmnew=frmdata.dsrecords.dtAlarm1.NewRow();		//新生成
 							frmnew["Datetime"] = dtHead;
+							frmnew["alarmID"] = row["alarmID"];
+							frmnew["iNo"] = row["iNo"];
 							frmdata.dsrecords.dtAlarm1.Rows.Add(frmnew);
 						}
 						frmnew["y"] = cy;
