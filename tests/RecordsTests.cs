@@ -179,6 +179,8 @@ public class RecordsTests
         }
     }
 
+    static readonly FieldInfo Shown = typeof(Form).GetField("shown_raised", BindingFlags.NonPublic | BindingFlags.Instance); // Mono: Load and Shown have run
+
     // accepts each modal dialog the job opens (closes it when it has no accept button); a file dialog gets path in its name box
     static Timer Answer(string path)
     {
@@ -188,7 +190,7 @@ public class RecordsTests
         {
             Form top = null;
             foreach (Form f in Application.OpenForms)
-                if (f.Modal && f.Visible)
+                if (f.Modal && f.Visible && (bool)Shown.GetValue(f))
                     top = f;
             if (top == null || top == last)
                 return;
