@@ -42,6 +42,9 @@ public class ControllerHarness : IDisposable
     /// <summary>Creates Form1 as Main does and runs its Load.</summary>
     public elvalia.Form1 Start()
     {
+        // UserClient's events are static: only this Form may listen (Forms of earlier tests stay subscribed)
+        foreach (string e in new[] { "onLineReceived", "onNoline" })
+            typeof(UserClient).GetField(e, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         Form = new elvalia.Form1();
         Form.Show();
         Data = (frmData)Field("frmdata");
@@ -74,7 +77,7 @@ public class ControllerHarness : IDisposable
 
     public void Dispose()
     {
-        try { if (Form != null) Form.Dispose(); } catch (Exception) { }
+        try { if (Form != null) { ((System.Net.Sockets.TcpListener)Field("rtulistener"))?.Stop(); Form.Dispose(); } } catch (Exception) { } // frees 502
         if (standin != null && !standin.HasExited)
             standin.Kill();
         Folder.Dispose();

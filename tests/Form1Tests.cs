@@ -81,6 +81,7 @@ public class Form1Tests : IDisposable
         }
         finally
         {
+            ControllerHarness.Until(() => field(f, "rtulistener") != null, 3000); // else its listener takes 502 after Close
             f.Close();
         }
     }

@@ -78,8 +78,8 @@ namespace GensetController
 			{
 				int n = read(chunk);
 				if (n <= 0) return;
-				// a pause of 300 ms ends a frame: a broken one is dropped
-				if ((DateTime.Now - last).TotalMilliseconds > 300 || len + n > buf.Length) len = 0;
+				// a pause of 300 ms ends a frame: a broken one is dropped (an AT command line waits for its CR)
+				if (((DateTime.Now - last).TotalMilliseconds > 300 && !(hayes && len > 0 && (buf[0] == 'A' || buf[0] == 'a'))) || len + n > buf.Length) len = 0;
 				last = DateTime.Now;
 				Array.Copy(chunk, 0, buf, len, n);
 				len += n;

@@ -497,8 +497,8 @@ namespace elvalia
 			try
 			{
 				TcpListener listener = new TcpListener(502);
-				rtulistener = listener;
 				listener.Start();
+				rtulistener = listener; // only the listener that got 502 (Load and rbnNet both start one)
 				
 				Socket rtusocket = rtulistener.AcceptSocket();
 				client = new Meter.tcpConnection(rtusocket);
