@@ -18,6 +18,8 @@ namespace elvalia
     {
         private void timer1_Elapsed(object sender, ElapsedEventArgs e)
         {
+            if (!this.timer1.Enabled)
+                return; // a tick queued before timer1.Stop() (e.g. during the 2 s modem hang-up) would poll again
             try
             {
                 if (this.gcLineType.Equals("NET") || this.gcLineType.Equals("CLIENT"))
