@@ -86,6 +86,7 @@ namespace elvalia
                             {
                                 this.jktimer.Start();
                             }
+                            this.timer1.Stop();
                         }
                     }
                     else
@@ -925,11 +926,7 @@ namespace elvalia
                 int giAlmRecPointerAdr = data.giAlmRecPointerAdr;
                 if ((address == giAlmRecPointerAdr) && (giAlmRecPointerAdr >= 0))
                 {
-                    this.frmdata.giAlmRecPointer = Convert.ToInt32(data.readforaddress(giAlmRecPointerAdr, 1));
-                }
-                else
-                {
-                    data.giAlmRecPointer = -1;
+                    this.frmdata.giAlmRecPointer = (this.breceive[3] << 8) + this.breceive[4];
                 }
                 data = this.frmdata;
                 if ((address >= data.giAlmRecAdrStart) && (address <= data.giAlmRecAdrEnd))

@@ -587,6 +587,8 @@ namespace elvalia
 					    }
 					    if(giSum > 0)
 						    beginsenddata();
+					    if(gcLineType.Equals("NET") || gcLineType.Equals("CLIENT"))
+						    sendtonetNoC();
 				    }
 				    catch (EndOfStreamException ex) 
 				    {

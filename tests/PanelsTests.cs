@@ -1,0 +1,253 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Meter;
+using Xunit;
+
+/// <summary>
+/// Waves and analog panels, wave-file write, settings dialogs, language, debug window, record and replay,
+/// alarm and running records: each through Form1 against the stand-in (ports 5060-5079).
+/// </summary>
+[Collection("CurrentDirectory")]
+public class PanelsTests
+{
+    static object F(object o, string name)
+    {
+        return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+    }
+
+    static void Call(object o, string method, params object[] args)
+    {
+        o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+    }
+
+    /// <summary>Acts on the first shown form of type T once the code opens it (modal dialogs block the caller).</summary>
+    static void OnDialog<T>(Action<T> act) where T : Form
+    {
+        Timer t = new Timer();
+        t.Interval = 100;
+        t.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f is T && f.Visible)
+                {
+                    t.Stop();
+                    act((T)f);
+                    return;
+                }
+            }
+        };
+        t.Start();
+    }
+
+    static string Ini(ControllerHarness h, string section, string key)
+    {
+        StringBuilder sb = new StringBuilder(256);
+        frmData.GetPrivateProfileString(section, key, "", sb, sb.Capacity, h.Data.gcSetupiniFile);
+        return sb.ToString();
+    }
+
+    static ControllerHarness Online(int port)
+    {
+        ControllerHarness h = new ControllerHarness();
+        h.Ini("Modem", "PhoneNumber", "127.0.0.1:" + port);
+        h.Ini("Monitor", "MonitorTime", "1");
+        h.StartStandin("--listen " + port);
+        h.Start();
+        h.Click("btnLine");
+        Assert.True(ControllerHarness.Until(() => h.Data.htRead.ContainsKey("0") && h.Data.htRead["0"].ToString() != "0", 20000), h.StandinLog.ToString());
+        return h;
+    }
+
+    /// <summary>btnAdr → frmPwd: sets the password (none yet), gives it; OK shows the setup panel pnlAdr</summary>
+    static void SetupPanel(ControllerHarness h)
+    {
+        OnDialog<frmPwd>(f =>
+        {
+            f.txtNew.Text = "abc";
+            f.txtNew2.Text = "abc";
+            f.btnCpws.PerformClick();
+            f.txtPsw.Text = "abc";
+            f.btnOk.PerformClick();
+        });
+        h.Click("btnAdr");
+        Assert.True(((Panel)h.Field("pnlAdr")).Visible);
+    }
+
+    static string Reg(ControllerHarness h, int adr)
+    {
+        return Convert.ToString(h.Data.htRead[adr.ToString()]);
+    }
+
+    // cmbWave1 picks "Generator I L1" (register 000E): gauge pnl0a and wave gbWave4 show its live value;
+    // cmbLc1 sets the gauge's range; cmbWave picks a set of three phases; btnD0l / btneWave switch the panels
+    [Fact]
+    public void GaugeAndWaveFollowTheChosenItem()
+    {
+        using (ControllerHarness h = Online(5060))
+        {
+            h.Click("btnD0l");
+            Assert.True(((Panel)h.Field("pnleWave")).Visible);
+            ComboBox cmb = (ComboBox)h.Field("cmbWave1");
+            cmb.SelectedItem = "Generator I L1";
+            Call(h.Form, "cmbWave1_SelectionChangeCommitted", cmb, EventArgs.Empty);
+            global::Meter.Meter g = (global::Meter.Meter)h.Field("pnl0a");
+            gbWave w = (gbWave)h.Field("gbWave4");
+            Assert.Equal("Generator I L1", g.Bt1);
+            Assert.Equal("Generator I L1", w.comboBox1.Text);
+            Assert.True(ControllerHarness.Until(() => g.Value == Convert.ToDecimal(Reg(h, 14)) && Reg(h, 14) != "0"
+                && w.label1.Text.StartsWith(Reg(h, 14) + " "), 10000), g.Value + " " + w.label1.Text + " " + Reg(h, 14));
+
+            ComboBox lc = (ComboBox)h.Field("cmbLc1");
+            lc.SelectedIndex = 4;   // 0～450
+            Call(h.Form, "cmbLc1_SelectionChangeCommitted", lc, EventArgs.Empty);
+            Assert.Equal(450m, g.MaxLc);
+
+            ComboBox set = (ComboBox)h.Field("cmbWave");
+            set.SelectedIndex = 0;
+            Call(h.Form, "cmbWave_SelectionChangeCommitted", set, EventArgs.Empty);
+            Assert.NotEqual("Generator I L1", cmb.Text);
+            Assert.Equal(cmb.Text, g.Bt1);
+
+            h.Click("btneWave");
+            Assert.True(((Panel)h.Field("pnlDl0")).Visible);
+        }
+    }
+
+    // btnWriWav → frmWav → its Write button: the .wav data after the header goes to the stand-in's registers
+    [Fact]
+    public void WaveFileIsWrittenToTheController()
+    {
+        using (ControllerHarness h = Online(5061))
+        {
+            string wav = Path.Combine(h.Folder.Path, "t.wav");
+            byte[] b = new byte[44 + 300];
+            Encoding.ASCII.GetBytes("RIFF").CopyTo(b, 0);
+            Encoding.ASCII.GetBytes("WAVEfmt ").CopyTo(b, 8);
+            for (int i = 44; i < b.Length; i++)
+                b[i] = (byte)((i - 44) / 256 * 16 + (i - 44) % 16);
+            File.WriteAllBytes(wav, b);
+            SetupPanel(h);
+            h.Click("btnWriWav");
+            frmWav frm = (frmWav)h.Field("frm");
+            frm.textBox1.Text = wav;
+            frm.nudFmtlen.Value = 44;
+            frm.nudBlocks.Value = 2;
+            frm.nudAdr.Value = 0x600;
+            frm.btn_wriwav.PerformClick();
+            // block 0 goes to 0600.., block 1 (bytes 256..299, then zeros) to 0601..
+            Assert.True(ControllerHarness.Until(() => h.StandinLog.ToString().Contains("FC16 write 0601 x"), 20000), h.StandinLog.ToString());
+            Assert.Contains("FC16 write 0600 x", h.StandinLog.ToString());
+            Assert.Contains("= 0001 0203 0405", h.StandinLog.ToString());
+            Assert.Contains("FC16 write 0601 x", h.StandinLog.ToString());
+            Assert.Contains("= 1011 1213 1415 1617 1819 1A1B 1C1D 1E1F", h.StandinLog.ToString().Substring(h.StandinLog.ToString().IndexOf("FC16 write 0601")));
+            frm.Close();
+        }
+    }
+
+    // btnAdr → frmPwd (password set, then given) shows pnlAdr; btnSetCom → frmSetupCom OK writes setup.ini and
+    // Form1 takes the ID and the monitor interval; btnSetModem → frmModem; line-mode radio buttons, Modbus type, nudjk1
+    [Fact]
+    public void SettingsDialogsWriteSetupIniAndForm1TakesThem()
+    {
+        using (ControllerHarness h = new ControllerHarness())
+        {
+            h.Start();
+            SetupPanel(h);
+
+            OnDialog<frmSetupCom>(f =>
+            {
+                ((NumericUpDown)F(f, "nudID")).Value = 5;
+                ((NumericUpDown)F(f, "nudTimer")).Value = 3;
+                ((Button)F(f, "bntOk")).PerformClick();
+            });
+            h.Click("btnSetCom");
+            Assert.Equal("5", Ini(h, "Controller", "ID"));
+            Assert.Equal("3", Ini(h, "Monitor", "MonitorTime"));
+            Assert.Equal(5m, ((NumericUpDown)h.Field("nudID")).Value);
+            Assert.Equal("5", h.Data.cID);
+            Assert.Equal(3m, ((NumericUpDown)h.Field("nudjk1")).Value);
+
+            OnDialog<frmModem>(f =>
+            {
+                f.txtPreDial.Text = "ATDP";
+                f.btnOk.PerformClick();
+            });
+            h.Click("btnSetModem");
+            Assert.Equal("ATDP", Ini(h, "Modem", "PreDial"));
+            Assert.Equal("ATDP", h.Field("gcPreDial"));
+
+            ((RadioButton)h.Field("rbnCom")).Checked = true;
+            Assert.Equal("COM", h.Field("gcLineType"));
+            Assert.Equal("COM", Ini(h, "Modem", "LineMode"));
+            ((RadioButton)h.Field("rbnNet")).Checked = true;
+            Assert.Equal("NET", Ini(h, "Modem", "LineMode"));
+            ((ComboBox)h.Field("cmbModbus")).SelectedItem = "RTU";
+            Assert.Equal("RTU", Ini(h, "Modem", "ModBusType"));
+            ((NumericUpDown)h.Field("nudjk1")).Value = 2;
+            Assert.Equal("2", Ini(h, "Monitor", "MonitorTime"));
+            Assert.Equal(4000d, ((System.Timers.Timer)h.Field("jktimer")).Interval);
+            h.Click("btnAdrCos");
+            Assert.False(((Panel)h.Field("pnlAdr")).Visible);
+        }
+    }
+
+    // btnAbout → about.comboBox1 picks Chinese_Simplified: Form1's buttons change their texts, setup.ini keeps it
+    [Fact]
+    public void LanguageSwitchChangesForm1Texts()
+    {
+        using (ControllerHarness h = new ControllerHarness())
+        {
+            h.Start();
+            string before = ((Button)h.Field("btnRead")).Text;
+            OnDialog<about>(f =>
+            {
+                f.comboBox1.SelectedItem = "Chinese_Simplified";
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f.comboBox1, new object[] { EventArgs.Empty });
+                f.button4.PerformClick();
+            });
+            h.Click("btnAbout");
+            Assert.Equal("Chinese_Simplified", Ini(h, "Com Setup", "Language"));
+            Assert.Equal("Chinese_Simplified", h.Field("cLanguage"));
+            Assert.NotEqual(before, ((Button)h.Field("btnRead")).Text);
+            Assert.Equal(h.Data.menulanguage.getText("TEXT_btnRead_Text"), ((Button)h.Field("btnRead")).Text);
+        }
+    }
+
+    // file jamskin in the working directory: Form1 makes the debug window, btnHelp shows it
+    [Fact]
+    public void HelpShowsTheDebugWindowWithJamskin()
+    {
+        using (ControllerHarness h = new ControllerHarness())
+        {
+            File.WriteAllText(Path.Combine(h.Folder.Path, "jamskin"), "");
+            // with jamskin every exception is shown in a message box (here: no COM1 at start): close them
+            int boxes = 0;
+            Timer t = new Timer();
+            t.Interval = 100;
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name.Equals("MessageBoxForm"))
+                    {
+                        boxes++;
+                        f.Close();
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            h.Start();
+            h.Click("btnHelp");
+            t.Stop();
+            Assert.True(boxes > 0);
+            frmdebug d = (frmdebug)h.Field("frmDebug");
+            Assert.True(d.Visible);
+            Assert.StartsWith("OS:", d.Text);
+        }
+    }
+}
