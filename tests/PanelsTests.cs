@@ -250,4 +250,91 @@ public class PanelsTests
             Assert.StartsWith("OS:", d.Text);
         }
     }
+
+    // chkRec on line: the monitor replies go to the record buffer; going off line writes yyyyMM/*.rec; frmData.loadrecfile
+    // (what loadrec's file dialog leads to) and btnPlay replay it: the trackbar, tbbTop and tbbPlay put the recorded
+    // values back into htRead and gauge pnl0a (Generator U L1, register 0008)
+    [Fact]
+    public void RecordThenReplayPutsRecordedValuesBack()
+    {
+        using (ControllerHarness h = Online(5062))
+        {
+            ((CheckBox)h.Field("chkRec")).Checked = true;
+            int replies = 0;
+            string last = Reg(h, 0);
+            Assert.True(ControllerHarness.Until(() => { if (Reg(h, 0) != last) { last = Reg(h, 0); replies++; } return replies >= 3; }, 20000));
+            h.Click("btnLine");
+            string[] files = Directory.GetFiles(h.Folder.Path, "*.rec", SearchOption.AllDirectories);
+            Assert.Single(files);
+            // records: 7 date bytes, address, byte count, data; the ones of block 0000 hold register 0008 at bytes 16-17
+            byte[] b = File.ReadAllBytes(files[0]);
+            System.Collections.Generic.List<int> index = new System.Collections.Generic.List<int>();
+            System.Collections.Generic.List<string> u1 = new System.Collections.Generic.List<string>();
+            for (int pos = 0, n = 0; pos + 10 <= b.Length; pos += 10 + (b[pos + 9] == 0 ? 256 : b[pos + 9]), n++)
+            {
+                if (b[pos + 7] == 0 && b[pos + 8] == 0)
+                {
+                    index.Add(n);
+                    u1.Add(((b[pos + 26] << 8) + b[pos + 27]).ToString());
+                }
+            }
+            Assert.True(index.Count >= 2);
+
+            h.Data.loadrecfile(files[0]);
+            h.Click("btnPlay");
+            Assert.True(((ToolBar)h.Field("toolBar1")).Visible);
+            TrackBar tbr = (TrackBar)((ToolBar)h.Field("toolBar1")).Controls[0];
+            Assert.Equal(h.Data.recarray.Count - 1, tbr.Maximum);
+            global::Meter.Meter g = (global::Meter.Meter)h.Field("pnl0a");
+            for (int k = 0; k < index.Count; k += index.Count - 1)
+            {
+                tbr.Value = index[k];
+                Call(h.Form, "tbrRec_Scroll", tbr, EventArgs.Empty);
+                Assert.Equal(u1[k], Reg(h, 8));
+                Assert.Equal(Convert.ToDecimal(u1[k]), g.Value);
+            }
+            ToolBar tb = (ToolBar)h.Field("toolBar1");
+            Call(h.Form, "toolBar1_ButtonClick", tb, new ToolBarButtonClickEventArgs((ToolBarButton)h.Field("tbbPlay")));
+            Assert.True(ControllerHarness.Until(() => elvalia.Module1.iplayrecno >= 2, 5000));
+            Call(h.Form, "toolBar1_ButtonClick", tb, new ToolBarButtonClickEventArgs((ToolBarButton)h.Field("tbbStop")));
+            Assert.Equal(0, elvalia.Module1.iplayrecno);
+            Assert.False(elvalia.Module1.bplaying);
+        }
+    }
+
+    // a low-battery pre-alarm makes the stand-in write an alarm record; button1 reads the alarm records, button3 lists
+    // them (frmAlmRecList: cAlmRecIDtype DateTime); button2 reads the data records, button4 lists them (frmRunRecList)
+    [Fact]
+    public void AlarmAndRunningRecordsAreReadAndListed()
+    {
+        using (ControllerHarness h = Online(5063))
+        {
+            // FC06 0109 (low-battery level) = 300 from a second connection: the battery (27.6 V) is now low
+            using (System.Net.Sockets.TcpClient c = new System.Net.Sockets.TcpClient("127.0.0.1", 5063))
+                c.GetStream().Write(new byte[] { 0, 1, 0, 0, 0, 6, 1, 6, 1, 9, 1, 44 }, 0, 12);
+            Assert.True(ControllerHarness.Until(() => h.StandinLog.ToString().Contains("alarm record 0"), 10000), h.StandinLog.ToString());
+
+            h.Click("button1");
+            Assert.True(ControllerHarness.Until(() => h.Data.dsrecords.dtAlarm.Select("PreAlarmCode = 3").Length == 1, 20000), h.StandinLog.ToString());
+            int rows = -1;
+            OnDialog<frmAlmRecList>(f =>
+            {
+                rows = ((System.Data.DataView)((DataGrid)F(f, "dataGrid1")).DataSource).Count;
+                f.Close();
+            });
+            h.Click("button3");
+            Assert.Equal(1, rows);
+
+            h.Click("button2");
+            Assert.True(ControllerHarness.Until(() => h.Data.dsDataRec.Tables[0].Rows.Count > 0, 20000), h.StandinLog.ToString());
+            rows = -1;
+            OnDialog<frmRunRecList>(f =>
+            {
+                rows = f.dataGrid1.BindingContext[f.dataGrid1.DataSource, f.dataGrid1.DataMember].Count;
+                f.Close();
+            });
+            h.Click("button4");
+            Assert.Equal(h.Data.dsDataRec.Tables[0].Rows.Count, rows);
+        }
+    }
 }
