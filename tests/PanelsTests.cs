@@ -83,7 +83,7 @@ public class PanelsTests
     }
 
     // cmbWave1 picks "Generator I L1" (register 000E): gauge pnl0a and wave gbWave4 show its live value;
-    // cmbLc1 sets the gauge's range; cmbWave picks a set of three phases; btnD0l / btneWave switch the panels
+    // cmbLc1 sets the range of both; cmbWave picks a set of three phases; btnD0l / btneWave switch the panels
     [Fact]
     public void GaugeAndWaveFollowTheChosenItem()
     {
@@ -105,6 +105,7 @@ public class PanelsTests
             lc.SelectedIndex = 4;   // 0～450
             Call(h.Form, "cmbLc1_SelectionChangeCommitted", lc, EventArgs.Empty);
             Assert.Equal(450m, g.MaxLc);
+            Assert.True(ControllerHarness.Until(() => w.eWave1.MaxLc == 450m, 10000));
 
             ComboBox set = (ComboBox)h.Field("cmbWave");
             set.SelectedIndex = 0;

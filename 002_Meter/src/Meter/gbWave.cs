@@ -119,6 +119,13 @@ namespace Meter
 				eWave1.MaxLc = Convert.ToDecimal(dr["dMaxLc"]);
 				eWave1.MinLc = Convert.ToDecimal(dr["dMinLc"]);
 			}
+			else
+			{
+				// 量程同 Form1 的 cmbLc 各项（dtMeter.iLcCmbindex）
+				decimal[] lc = { 1500, 1, 60, 300, 450, 600, 1500, 3000, 4500, 6000, 7500, 9000 };
+				eWave1.MaxLc = lc[frmdata.ilcindex >= 0 && frmdata.ilcindex < lc.Length ? frmdata.ilcindex : 0];
+				eWave1.MinLc = frmdata.ilcindex == 1 ? -1 : 0;
+			}
 			frmdata.getalarmvalue(i, eWave1.MaxLc);
 			eWave1.AlarmMax = frmdata.ivalueh;
 			eWave1.pAlarmMax = frmdata.ivalueph;
