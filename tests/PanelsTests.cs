@@ -263,7 +263,7 @@ public class PanelsTests
             ((CheckBox)h.Field("chkRec")).Checked = true;
             int replies = 0;
             string last = Reg(h, 0);
-            Assert.True(ControllerHarness.Until(() => { if (Reg(h, 0) != last) { last = Reg(h, 0); replies++; } return replies >= 3; }, 20000));
+            Assert.True(ControllerHarness.Until(() => { if (Reg(h, 0) != last) { last = Reg(h, 0); replies++; } return replies >= 3; }, 20000), h.StandinLog.ToString());
             h.Click("btnLine");
             string[] files = Directory.GetFiles(h.Folder.Path, "*.rec", SearchOption.AllDirectories);
             Assert.Single(files);
@@ -300,6 +300,8 @@ public class PanelsTests
             Call(h.Form, "toolBar1_ButtonClick", tb, new ToolBarButtonClickEventArgs((ToolBarButton)h.Field("tbbStop")));
             Assert.Equal(0, elvalia.Module1.iplayrecno);
             Assert.False(elvalia.Module1.bplaying);
+            Call(h.Form, "toolBar1_ButtonClick", tb, new ToolBarButtonClickEventArgs((ToolBarButton)h.Field("tbbReturn")));
+            Assert.False(elvalia.Module1.bplay);
         }
     }
 
