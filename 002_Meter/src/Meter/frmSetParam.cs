@@ -186,7 +186,7 @@ namespace Meter
 			{
 				DataRow dr = frmdata.dssys.dtType.Rows.Find(new object[] { controller_type, pages[i].Name.Substring(7) });
 				if (dr == null || !gcPageType.Equals(dr["cPageType"]))
-					pages.RemoveAt(i);
+					pages[i].Dispose();
 			}
 			itemTabControl1.bSet = false;
 			setlanguage(cLanguage);
