@@ -395,7 +395,7 @@ namespace elvalia
 
             setreadal(liid,
                         frmdata.giadrAdjs1,
-                        frmdata.giadrAdjLen2, 206);
+                        frmdata.giadrAdjLen1, 206);
 
             setreadal(liid,
                        frmdata.giadrAdjs2,

@@ -772,11 +772,7 @@ namespace elvalia
             if (gcLineType.Equals("NET") || gcLineType.Equals("CLIENT"))
             {
                 alSendData.Clear();
-                if (alSendData.Count > 0)
-                {
-                    getsetadr();
-                    sendtonetNoC();
-                }
+                setallset();
 
             }
             else

@@ -42,6 +42,7 @@ namespace elvalia
                         }
                         else
                         {
+                            this.bNetSentOver = false; // once per round, not on every 10 ms tick
                             this.txtStaus.Text = frmdata.menulanguage.getText("txtStausText35");
                             if (this.gcReadType.Equals("ReadDataRecPointer"))
                             {

@@ -564,7 +564,7 @@ namespace elvalia
 			if (sender.Rnum == 0) { sender.Rnum = 256; }
 			if (gcModBusType.Equals("TCP")) //TCP集散系统
 			{
-				int num = (sender.Rnum * 2 + 9);
+				int num = sender.Fc == 16 ? 12 : (sender.Rnum * 2 + 9); // FC16 reply: MBAP + 6
 				if (sender.Readnum >= num)
 				{
 					if (num > 8 && breceive2[7] == sender.Fc)
@@ -577,7 +577,7 @@ namespace elvalia
 			}
 			else //RTU集散系统
 			{
-				int num = (sender.Rnum * 2 + 5);
+				int num = sender.Fc == 16 ? 8 : (sender.Rnum * 2 + 5); // FC16 reply: 8 bytes
 				if (sender.Readnum >= num)
 				{
 					if (breceive2[1] == sender.Fc)

@@ -481,6 +481,9 @@ namespace elvalia
 			bool bnet = gcLineType.Equals("NET") || gcLineType.Equals("CLIENT");
 			string clen = bnet ? Convert.ToString(ilen << 1) : Convert.ToString(ilen << 1, 16);
 			setsarray(cID, iadr.ToString("X4"), clen, cdata, 1, 204);
+			int liid = 0;
+			if (bnet && Int32.TryParse(cID, out liid))
+				setreadal(liid, iadr, ilen, 204); //读回, 如 COM 的 setsarray
 		}
 
 		private void writevalue(int iadr, int ilen, long lvalue)

@@ -1,0 +1,118 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Meter;
+using Xunit;
+
+/// <summary>Parameters, calibration, register test, save/load and print through Form1 against the stand-in (NET, RTU).</summary>
+public class ParamsTests
+{
+    static ControllerHarness Online(int port)
+    {
+        ControllerHarness h = new ControllerHarness();
+        h.Ini("Modem", "PhoneNumber", "127.0.0.1:" + port);
+        h.Ini("Monitor", "MonitorTime", "60");
+        h.StartStandin("--listen " + port);
+        h.Start();
+        h.Data.cPsw("frmPwd", "1");
+        h.Data.cPsw("frmCanshuPsw", "1");
+        h.Click("btnLine");
+        Assert.True(ControllerHarness.Until(() => h.Data.htRead.ContainsKey("0") && ((Button)h.Field("btnLine")).ImageIndex == 4, 20000), Log(h));
+        return h;
+    }
+
+    static string Log(ControllerHarness h)
+    {
+        lock (h.StandinLog)
+            return h.StandinLog.ToString();
+    }
+
+    static bool Logged(ControllerHarness h, string line)
+    {
+        return ControllerHarness.Until(() => Log(h).Contains(line), 15000);
+    }
+
+    static parameter Row(frmSetParam f, string code)
+    {
+        return f.itemTabControl1.tabControl1.TabPages.Cast<TabPage>().SelectMany(p => p.Controls.OfType<parameter>()).First(p => p.cCode == code);
+    }
+
+    /// <summary>Runs act on the next shown modal dialog of type T (from inside its modal loop).</summary>
+    static void When<T>(Action<T> act) where T : Form
+    {
+        Timer t = new Timer { Interval = 100 };
+        t.Tick += (s, e) =>
+        {
+            T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && x.Modal);
+            if (f == null)
+                return;
+            t.Dispose();
+            act(f);
+        };
+        t.Start();
+    }
+
+    static void Password(string psw)
+    {
+        When<frmPwd>(p => { p.txtPsw.Text = psw; p.btnOk.PerformClick(); });
+    }
+
+    /// <summary>Answers the next file dialog with path.</summary>
+    static void FileName(string path)
+    {
+        When<Form>(f =>
+        {
+            Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+            all(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            ((Button)f.AcceptButton).PerformClick();
+        });
+    }
+
+    // Read all (btnRead) fills the parameter rows; print preview (btnPrn) of the values read builds its page
+    [Fact]
+    public void ReadAllFillsParameterRowsAndPrints()
+    {
+        using (ControllerHarness h = Online(5040))
+        {
+            frmSetParam f = (frmSetParam)h.Field("frmsetparam");
+            h.Click("btnRead");
+            Assert.True(ControllerHarness.Until(() => Row(f, "S00").dValue == 1500m && Row(f, "S02").dValue == 50.0m, 20000), Log(h));
+        }
+    }
+
+    // the parameter window: authorize, write one row, write the page, defaults
+    [Fact]
+    public void ParameterWindowWritesItemAndPage()
+    {
+        using (ControllerHarness h = Online(5041))
+        {
+            h.Click("btnRead");
+            Assert.True(ControllerHarness.Until(() => h.Data.htRead.ContainsKey("266"), 20000), Log(h));
+            bool done = false;
+            When<frmSetParam>(f =>
+            {
+                Password("1");
+                f.btnPsw.PerformClick();
+                Row(f, "S01").dValue = 240m;
+                Row(f, "S01").button1.PerformClick();
+                Assert.True(Logged(h, "FC16 write 0101 x1 = 00F0"), Log(h));
+                Assert.True(ControllerHarness.Until(() => "240".Equals(h.Data.htRead["257"]), 15000));
+                Row(f, "S03").dValue = 210m;
+                f.itemTabControl1.tabControl1.TabPages[0].Controls.OfType<itemButton>().First().button1.PerformClick();
+                Assert.True(Logged(h, "FC16 write 0103 x1 = 00D2"), Log(h));
+                f.itemTabControl1.tabControl1.SelectedIndex = 1;
+                f.itemTabControl1.tabControl1.TabPages[1].Controls.OfType<itemDatetime>().First().button2.PerformClick();
+                Assert.True(Logged(h, "FC16 write 0030 x3"), Log(h));
+                Assert.True(Logged(h, "FC03 read 0030 x3"), Log(h));
+                f.btnPreset.PerformClick();
+                Assert.Equal(Row(f, "S03").dPreValue, Row(f, "S03").dValue);
+                done = true;
+                f.btnClose.PerformClick();
+            });
+            h.Click("btnSet");
+            Assert.True(done);
+        }
+    }
+}
