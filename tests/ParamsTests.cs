@@ -115,4 +115,76 @@ public class ParamsTests
             Assert.True(done);
         }
     }
+
+    // the calibration window (btnAdj): read all fills its rows, a row writes the gain
+    [Fact]
+    public void CalibrationWindowReadsAndWrites()
+    {
+        using (ControllerHarness h = Online(5042))
+        {
+            bool done = false;
+            When<frmSetCalib>(f =>
+            {
+                f.btnRead.PerformClick();
+                Assert.True(ControllerHarness.Until(() => Row(f, "C00").dValue == 1.000m, 20000), Log(h));
+                Password("1");
+                f.btnPsw.PerformClick();
+                Row(f, "C00").dValue = 1.002m;
+                Row(f, "C00").button1.PerformClick();
+                Assert.True(Logged(h, "FC16 write 0200 x1 = 03EA"), Log(h));
+                done = true;
+                f.btnClose.PerformClick();
+            });
+            h.Click("btnAdj");
+            Assert.True(done);
+        }
+    }
+
+    // register test on the address panel (btnAdr): read one register, write it, read back
+    [Fact]
+    public void RegisterTestReadsAndWrites()
+    {
+        using (ControllerHarness h = Online(5043))
+        {
+            Password("1");
+            h.Click("btnAdr");
+            Assert.True(((Panel)h.Field("pnlAdr")).Visible);
+            NumericUpDown adr = (NumericUpDown)h.Field("nudTestAdr"), data = (NumericUpDown)h.Field("nudTestData0");
+            adr.Value = 0x104;
+            h.Click("btnTestRead");
+            Assert.True(ControllerHarness.Until(() => data.Value == 95m, 15000), Log(h));
+            data.Value = 90m;
+            h.Click("btnWrite");
+            Assert.True(Logged(h, "FC16 write 0104 x1 = 005A"), Log(h));
+            Assert.True(Logged(h, "FC03 read 0104 x1 -> 005A"), Log(h));
+        }
+    }
+
+    // save the values read (btnSave), change a setting on the controller, load them again (btnLoad) and write all (btnWri)
+    [Fact]
+    public void SavedValuesLoadAndWriteAll()
+    {
+        using (ControllerHarness h = Online(5044))
+        {
+            string file = Path.Combine(h.Folder.Path, "values.hsn");
+            h.Click("btnRead");
+            Assert.True(ControllerHarness.Until(() => "95".Equals(h.Data.htRead["260"]), 20000), Log(h));
+            FileName(file);
+            h.Click("btnSave");
+            Assert.True(File.Exists(file));
+            Password("1");
+            h.Click("btnAdr");
+            ((NumericUpDown)h.Field("nudTestAdr")).Value = 0x104;
+            ((NumericUpDown)h.Field("nudTestData0")).Value = 90m;
+            h.Click("btnWrite");
+            Assert.True(ControllerHarness.Until(() => "90".Equals(h.Data.htRead["260"]), 15000), Log(h));
+            FileName(file);
+            h.Click("btnLoad");
+            Assert.Equal(95L, Convert.ToInt64(h.Data.dssys.dtAdr.Rows.Find(new object[] { "GU331A", "S04" })["iValue"]));
+            When<frmCanshuPsw>(p => { p.txtPsw.Text = "1"; p.btnOk.PerformClick(); });
+            h.Click("btnWri");
+            Assert.True(Logged(h, "FC16 write 0104 x1 = 005F"), Log(h));
+            Assert.True(ControllerHarness.Until(() => "95".Equals(h.Data.htRead["260"]), 15000), Log(h));
+        }
+    }
 }

@@ -30,7 +30,7 @@ namespace elvalia
 					giwait=giRt<<1;
 					sdArray=new string[10,4];
 					gcReadType="test";
-					setsendarray1(cID,cREAD,sAdr,sLen,sTail,0xd6);
+					setsendarray1(cID,cREAD,sAdr,Convert.ToString((int)nudTestLen.Value,16),sTail,0xd6);
 					beginsenddata();
 				}
 				else
@@ -67,7 +67,7 @@ namespace elvalia
 			int     idxId , idxLen , idxAdr ;
 			byte[]  wBuf ;
 
-			sLen = Convert.ToString(nudTestLen.Value) ;
+			sLen = Convert.ToString((int)nudTestLen.Value,16) ;
 			
 			lLen= Convert.ToUInt16(nudTestLen.Value );
 			decimal dAdr, dData;
@@ -98,7 +98,7 @@ namespace elvalia
 				wBuf  = new byte[nLen<<1] ;
 				idxAdr  = Convert.ToInt32(sAdr,16) ;
 				Datebuf = BitConverter.GetBytes(Convert.ToInt32(sData));
-				lDlen = Datebuf.Length;
+				lDlen = Math.Min(Datebuf.Length, wBuf.Length);
 				if (lDlen > 0 && lLen>=lDlen)
 				{
 					int x1;

@@ -188,6 +188,12 @@ namespace Meter
 				if (dr == null || !gcPageType.Equals(dr["cPageType"]))
 					pages.RemoveAt(i);
 			}
+			if (gcPageType != null && pages.Count > 0)
+			{
+				//Mono 不再显示任何页面, 当选中的页面被移除后
+				itemTabControl1.tabControl1.SelectedIndex = -1;
+				itemTabControl1.tabControl1.SelectedIndex = 0;
+			}
 			itemTabControl1.bSet = false;
 			setlanguage(cLanguage);
 			itemTabControl1.readdata();

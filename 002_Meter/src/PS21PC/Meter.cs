@@ -978,7 +978,7 @@ namespace Meter
 			int ix = 0;
 			int iv = 0;
 			if (cAddress != null) {
-				int.TryParse(Convert.ToString(datarow[cAddress]), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out ix);
+				int.TryParse(cAddress, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out ix);
 				if (htRead.ContainsKey(Convert.ToString(ix))){
 					if (int.TryParse(Convert.ToString(htRead[Convert.ToString(ix)]),out iv)) {
 						return Convert.ToDecimal(iv);
