@@ -8,9 +8,12 @@ using Xunit;
 /// <summary>Parameters, calibration, register test, save/load and print through Form1 against the stand-in (NET, RTU).</summary>
 public class ParamsTests
 {
-    static ControllerHarness Online(int port)
+    static ControllerHarness Online(int port, params string[] xml)
     {
         ControllerHarness h = new ControllerHarness();
+        string data = Path.Combine(h.Folder.Path, "data/setupdata.xml");
+        for (int i = 0; i < xml.Length; i += 2)
+            File.WriteAllText(data, File.ReadAllText(data).Replace(xml[i], xml[i + 1]));
         h.Ini("Modem", "PhoneNumber", "127.0.0.1:" + port);
         h.Ini("Monitor", "MonitorTime", "60");
         h.StartStandin("--listen " + port);
@@ -79,6 +82,18 @@ public class ParamsTests
             frmSetParam f = (frmSetParam)h.Field("frmsetparam");
             h.Click("btnRead");
             Assert.True(ControllerHarness.Until(() => Row(f, "S00").dValue == 1500m && Row(f, "S02").dValue == 50.0m, 20000), Log(h));
+            int pages = 0;
+            When<frmPrintSet>(p => ((Button)p.AcceptButton).PerformClick());
+            When<PrintPreviewDialog>(d =>
+            {
+                d.Document.PrintPage += (s, e) => pages++;
+                d.PrintPreviewControl.InvalidatePreview();
+                ControllerHarness.Until(() => pages > 0, 10000);
+                d.Close();
+            });
+            h.Click("btnPrn");
+            Assert.Equal(2, h.Data.intPrintOrView);
+            Assert.True(pages > 0);
         }
     }
 
@@ -116,17 +131,18 @@ public class ParamsTests
         }
     }
 
-    // the calibration window (btnAdj): read all fills its rows, a row writes the gain
+    // the calibration window (btnAdj): read all fills its rows (calibration in two blocks), a row writes the gain
     [Fact]
     public void CalibrationWindowReadsAndWrites()
     {
-        using (ControllerHarness h = Online(5042))
+        using (ControllerHarness h = Online(5042, "<adrAdje>543<", "<adrAdje>527<", "<adrAdjs1>0<", "<adrAdjs1>528<", "<adrAdje1>0<", "<adrAdje1>543<"))
         {
             bool done = false;
             When<frmSetCalib>(f =>
             {
                 f.btnRead.PerformClick();
                 Assert.True(ControllerHarness.Until(() => Row(f, "C00").dValue == 1.000m, 20000), Log(h));
+                Assert.True(Logged(h, "FC03 read 0210 x16"), Log(h));
                 Password("1");
                 f.btnPsw.PerformClick();
                 Row(f, "C00").dValue = 1.002m;
