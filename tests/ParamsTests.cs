@@ -41,13 +41,15 @@ public class ParamsTests
         return f.itemTabControl1.tabControl1.TabPages.Cast<TabPage>().SelectMany(p => p.Controls.OfType<parameter>()).First(p => p.cCode == code);
     }
 
+    static readonly System.Reflection.FieldInfo Shown = typeof(Form).GetField("shown_raised", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance); // Mono: Load and Shown have run
+
     /// <summary>Runs act on the next shown modal dialog of type T (from inside its modal loop).</summary>
     static void When<T>(Action<T> act) where T : Form
     {
         Timer t = new Timer { Interval = 100 };
         t.Tick += (s, e) =>
         {
-            T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && x.Modal);
+            T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && x.Modal && (bool)Shown.GetValue(x));
             if (f == null)
                 return;
             t.Dispose();
