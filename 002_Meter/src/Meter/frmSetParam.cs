@@ -186,7 +186,13 @@ namespace Meter
 			{
 				DataRow dr = frmdata.dssys.dtType.Rows.Find(new object[] { controller_type, pages[i].Name.Substring(7) });
 				if (dr == null || !gcPageType.Equals(dr["cPageType"]))
-					pages.RemoveAt(i);
+					pages[i].Dispose();
+			}
+			if (gcPageType != null && pages.Count > 0)
+			{
+				//Mono 不再显示任何页面, 当选中的页面被移除后
+				itemTabControl1.tabControl1.SelectedIndex = -1;
+				itemTabControl1.tabControl1.SelectedIndex = 0;
 			}
 			itemTabControl1.bSet = false;
 			setlanguage(cLanguage);
