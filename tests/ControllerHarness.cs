@@ -77,7 +77,7 @@ public class ControllerHarness : IDisposable
 
     public void Dispose()
     {
-        try { if (Form != null) { ((System.Net.Sockets.TcpListener)Field("rtulistener"))?.Stop(); Form.Dispose(); } } catch (Exception) { } // frees 502
+        try { if (Form != null) { ((System.Net.Sockets.TcpListener)Field("rtulistener"))?.Stop(); ((Thread)Field("rtulistenerThread"))?.Abort(); Form.Dispose(); } } catch (Exception) { } // frees 502
         if (standin != null && !standin.HasExited)
             standin.Kill();
         Folder.Dispose();
