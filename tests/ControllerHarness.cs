@@ -77,6 +77,9 @@ public class ControllerHarness : IDisposable
 
     public void Dispose()
     {
+        // in NET mode the form's listeners bind 502 a second after Load: wait for them before stopping
+        if (Form != null && "NET".Equals(Field("gcLineType")) && Until(() => Field("rtulistener") != null, 3000))
+            Thread.Sleep(300);
         try { if (Form != null) { ((System.Net.Sockets.TcpListener)Field("rtulistener"))?.Stop(); ((Thread)Field("rtulistenerThread"))?.Abort(); Form.Dispose(); } } catch (Exception) { } // frees 502
         if (standin != null && !standin.HasExited)
             standin.Kill();
