@@ -178,6 +178,32 @@ public class ParamsTests
         }
     }
 
+    // COM: the length is given in decimal (10 = 5 registers) and sent as such
+    [Fact]
+    public void RegisterTestOverComSendsTheDecimalLength()
+    {
+        using (ControllerHarness h = new ControllerHarness())
+        {
+            h.Ini("Modem", "LineMode", "COM");
+            h.Ini("Monitor", "MonitorTime", "60");
+            string com1 = Path.Combine(h.Folder.Path, "COM1");
+            h.StartStandin("--serial " + com1);
+            ControllerHarness.Until(() => File.Exists(com1), 10000);
+            h.Start();
+            h.Click("btnLine");
+            Assert.True(ControllerHarness.Until(() => h.Data.htRead.ContainsKey("0"), 20000), Log(h));
+            h.Data.cPsw("frmPwd", "1");
+            Password("1");
+            h.Click("btnAdr");
+            NumericUpDown adr = (NumericUpDown)h.Field("nudTestAdr"), len = (NumericUpDown)h.Field("nudTestLen"), data = (NumericUpDown)h.Field("nudTestData0");
+            adr.Value = 0x104;
+            len.Value = 10;
+            h.Click("btnTestRead");
+            Assert.True(ControllerHarness.Until(() => data.Value == 95m, 15000), Log(h));
+            Assert.True(Logged(h, "FC03 read 0104 x5"), Log(h));
+        }
+    }
+
     // save the values read (btnSave), change a setting on the controller, load them again (btnLoad) and write all (btnWri)
     [Fact]
     public void SavedValuesLoadAndWriteAll()
