@@ -1,117 +1,15 @@
-using System;
-using System.ComponentModel;
-using System.Windows.Forms;
-
 namespace Meter
 {
-	// limits of gbT: high-temperature alarm and pre-alarm
-	public class csT : System.Windows.Forms.Form
+	// limits of gbT (high-temperature alarm and pre-alarm): the first two rows of csZs's dialog
+	public class csT : csZs
 	{
-		public System.Windows.Forms.Label label1;
-		public System.Windows.Forms.NumericUpDown numericUpDown1;
-		public System.Windows.Forms.Label label2;
-		public System.Windows.Forms.NumericUpDown numericUpDown2;
-		private System.Windows.Forms.Button btnOk;
-		private System.Windows.Forms.Button btnCancel;
-		private System.ComponentModel.Container components = null;
-
 		public csT()
 		{
-			InitializeComponent();
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.label1 = new System.Windows.Forms.Label();
-			this.numericUpDown1 = new System.Windows.Forms.NumericUpDown();
-			this.label2 = new System.Windows.Forms.Label();
-			this.numericUpDown2 = new System.Windows.Forms.NumericUpDown();
-			this.btnOk = new System.Windows.Forms.Button();
-			this.btnCancel = new System.Windows.Forms.Button();
-			((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.numericUpDown2)).BeginInit();
-			this.SuspendLayout();
-			// 
-			// label1
-			// 
-			this.label1.Location = new System.Drawing.Point(12, 19);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(102, 16);
-			this.label1.TabIndex = 11;
+			settworows(label1, numericUpDown1, label2, numericUpDown2);
 			this.label1.Text = "高温故障";
-			// 
-			// numericUpDown1
-			// 
-			this.numericUpDown1.Location = new System.Drawing.Point(120, 16);
-			this.numericUpDown1.Name = "numericUpDown1";
-			this.numericUpDown1.Size = new System.Drawing.Size(80, 21);
-			this.numericUpDown1.TabIndex = 1;
-			this.numericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-			// 
-			// label2
-			// 
-			this.label2.Location = new System.Drawing.Point(12, 51);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(102, 16);
-			this.label2.TabIndex = 12;
 			this.label2.Text = "高温预警";
-			// 
-			// numericUpDown2
-			// 
-			this.numericUpDown2.Location = new System.Drawing.Point(120, 48);
-			this.numericUpDown2.Name = "numericUpDown2";
-			this.numericUpDown2.Size = new System.Drawing.Size(80, 21);
-			this.numericUpDown2.TabIndex = 2;
-			this.numericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-			// 
-			// btnOk
-			// 
-			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.btnOk.Location = new System.Drawing.Point(24, 88);
-			this.btnOk.Name = "btnOk";
-			this.btnOk.Size = new System.Drawing.Size(75, 28);
-			this.btnOk.TabIndex = 8;
-			this.btnOk.Text = "&OK";
-			// 
-			// btnCancel
-			// 
-			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.btnCancel.Location = new System.Drawing.Point(116, 88);
-			this.btnCancel.Name = "btnCancel";
-			this.btnCancel.Size = new System.Drawing.Size(75, 28);
-			this.btnCancel.TabIndex = 9;
-			this.btnCancel.Text = "&Cancel";
-			// 
-			// csT
-			// 
-			this.AcceptButton = this.btnOk;
-			this.CancelButton = this.btnCancel;
-			this.ClientSize = new System.Drawing.Size(216, 134);
-			this.Controls.Add(this.btnCancel);
-			this.Controls.Add(this.btnOk);
-			this.Controls.Add(this.numericUpDown1);
-			this.Controls.Add(this.label1);
-			this.Controls.Add(this.numericUpDown2);
-			this.Controls.Add(this.label2);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
 			this.Name = "csT";
-			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "水温";
-			((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.numericUpDown2)).EndInit();
-			this.ResumeLayout(false);
 		}
 	}
 }

@@ -33,6 +33,22 @@ namespace Meter
 			base.Dispose(disposing);
 		}
 
+		/// <summary>
+		/// 两行的对话框 (csT, csOp): 只留给出的两行, 放在上面
+		/// </summary>
+		protected void settworows(Label la, NumericUpDown na, Label lb, NumericUpDown nb)
+		{
+			foreach (Control c in new Control[] { label1, numericUpDown1, label2, numericUpDown2, label3, numericUpDown3, label4, numericUpDown4 })
+				c.Visible = false;
+			la.Visible = na.Visible = lb.Visible = nb.Visible = true;
+			la.Top = 19;
+			na.Top = 16;
+			lb.Top = 51;
+			nb.Top = 48;
+			btnOk.Top = btnCancel.Top = 88;
+			this.ClientSize = new System.Drawing.Size(216, 134);
+		}
+
 		private void InitializeComponent()
 		{
 			this.label1 = new System.Windows.Forms.Label();
