@@ -171,6 +171,7 @@ public class ParamsTests
             adr.Value = 0x104;
             h.Click("btnTestRead");
             Assert.True(ControllerHarness.Until(() => data.Value == 95m, 15000), Log(h));
+            ControllerHarness.Until(() => false, 300); // let the reply's display finish before typing
             data.Value = 90m;
             h.Click("btnWrite");
             Assert.True(Logged(h, "FC16 write 0104 x1 = 005A"), Log(h));
