@@ -48,7 +48,8 @@ public class ConnectionTests
         }
     }
 
-    // MODEM: Hayes dialling, CONNECT, then Modbus RTU; Line again hangs up
+    // MODEM: Hayes dialling, CONNECT, then Modbus RTU; Line again hangs up; a new number while online hangs up
+    // with no poll after it (a monitor tick queued during the hang-up is dropped), and the next Line dials it
     [Fact]
     public void ModemDialsMonitorsAndHangsUp()
     {
@@ -59,6 +60,15 @@ public class ConnectionTests
             StartSerial(h);
             MonitorCommandDisconnect(h, true, "NO CARRIER");
             Assert.Contains("modem -> CONNECT 9600 (dialled 5551234)", h.StandinLog.ToString());
+            h.Click("btnLine");
+            Assert.True(ControllerHarness.Until(() => elvalia.Module1.bline, 30000), Log(h));
+            int at = Log(h).Length;
+            ((TextBox)h.Field("txtPhoneNumber")).Text = "5559876";
+            ControllerHarness.Until(() => false, 3000);
+            Assert.DoesNotContain("FC03", Log(h).Substring(Log(h).IndexOf("NO CARRIER", at)));
+            Assert.Equal("Telephone number has changed", ((TextBox)h.Field("txtStaus")).Text);
+            h.Click("btnLine");
+            Assert.True(ControllerHarness.Until(() => Log(h).Contains("(dialled 5559876)"), 20000), Log(h));
         }
     }
 

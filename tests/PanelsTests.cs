@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -50,12 +51,15 @@ public class PanelsTests
         return sb.ToString();
     }
 
-    static ControllerHarness Online(int port)
+    static ControllerHarness Online(int port, string mode = "NET")
     {
         ControllerHarness h = new ControllerHarness();
+        h.Ini("Modem", "LineMode", mode);
         h.Ini("Modem", "PhoneNumber", "127.0.0.1:" + port);
         h.Ini("Monitor", "MonitorTime", "1");
-        h.StartStandin("--listen " + port);
+        string com1 = Path.Combine(h.Folder.Path, "COM1");
+        h.StartStandin(mode == "COM" ? "--serial " + com1 : "--listen " + port);
+        ControllerHarness.Until(() => mode != "COM" || File.Exists(com1), 10000);
         h.Start();
         h.Click("btnLine");
         Assert.True(ControllerHarness.Until(() => h.Data.htRead.ContainsKey("0") && h.Data.htRead["0"].ToString() != "0", 20000), h.StandinLog.ToString());
@@ -118,11 +122,14 @@ public class PanelsTests
         }
     }
 
-    // btnWriWav → frmWav → its Write button: the .wav data after the header goes to the stand-in's registers
-    [Fact]
-    public void WaveFileIsWrittenToTheController()
+    // btnWriWav → frmWav → its Write button: each 256-byte block of the .wav data after the header goes to the
+    // stand-in as one write of 128 registers at its block address, then monitoring goes on
+    [Theory]
+    [InlineData("NET")]
+    [InlineData("COM")]
+    public void WaveFileIsWrittenToTheController(string mode)
     {
-        using (ControllerHarness h = Online(5061))
+        using (ControllerHarness h = Online(5061, mode))
         {
             string wav = Path.Combine(h.Folder.Path, "t.wav");
             byte[] b = new byte[44 + 300];
@@ -139,12 +146,14 @@ public class PanelsTests
             frm.nudBlocks.Value = 2;
             frm.nudAdr.Value = 0x600;
             frm.btn_wriwav.PerformClick();
+            Func<string> log = () => h.StandinLog.ToString();
             // block 0 goes to 0600.., block 1 (bytes 256..299, then zeros) to 0601..
-            Assert.True(ControllerHarness.Until(() => h.StandinLog.ToString().Contains("FC16 write 0601 x"), 20000), h.StandinLog.ToString());
-            Assert.Contains("FC16 write 0600 x", h.StandinLog.ToString());
-            Assert.Contains("= 0001 0203 0405", h.StandinLog.ToString());
-            Assert.Contains("FC16 write 0601 x", h.StandinLog.ToString());
-            Assert.Contains("= 1011 1213 1415 1617 1819 1A1B 1C1D 1E1F", h.StandinLog.ToString().Substring(h.StandinLog.ToString().IndexOf("FC16 write 0601")));
+            Assert.True(ControllerHarness.Until(() => log().Contains("FC16 write 0601 x"), 20000), log());
+            Assert.True(ControllerHarness.Until(() => log().IndexOf("FC03 read 0000", log().IndexOf("FC16 write 0601")) > 0, 20000), log());
+            string[] writes = log().Split('\n').Where(l => l.Contains("FC16 write")).ToArray();
+            Assert.Equal(2, writes.Length);
+            Assert.Contains("FC16 write 0600 x128 = 0001 0203 0405 0607 0809 0A0B 0C0D 0E0F ..", writes[0]);
+            Assert.Contains("FC16 write 0601 x128 = 1011 1213 1415 1617 1819 1A1B 1C1D 1E1F ..", writes[1]);
             frm.Close();
         }
     }

@@ -3,7 +3,8 @@
 // and Modbus TCP [tid hi][tid lo][0][0][len hi][len lo][unit][fc][data..]; which one a frame is,
 // is found per frame (a TCP link carries either, as the Controller's ModBusType says).
 // FC03 reads 1..128 words (byte count 2n, sent as 0 for 256 bytes), FC06 writes one word,
-// FC16 writes 1..128 words; anything else gets a Modbus exception.
+// FC16 writes 1..128 words (byte count 2n, 0 for 256 bytes, as the Controller writes a wave-file block);
+// anything else gets a Modbus exception.
 using System;
 
 namespace GensetController
@@ -27,7 +28,7 @@ namespace GensetController
 		{
 			reply = null;
 			if (len < 2) return 0;
-			int rtuLen = b[1] == 3 || b[1] == 6 ? 8 : b[1] == 16 ? (len >= 7 ? 9 + b[6] : -2) : 0;
+			int rtuLen = b[1] == 3 || b[1] == 6 ? 8 : b[1] == 16 ? (len >= 7 ? 9 + (b[6] == 0 ? 256 : b[6]) : -2) : 0;
 			if (rtuLen > 0 && len >= rtuLen && Crc(b, 0, rtuLen - 2) == (b[rtuLen - 2] | b[rtuLen - 1] << 8))
 			{
 				byte[] pdu = Serve(b[0], b, 1, rtuLen - 3, via + " RTU", true);
@@ -42,7 +43,7 @@ namespace GensetController
 				}
 				return rtuLen;
 			}
-			if (allowMbap && len >= 6 && b[2] == 0 && b[3] == 0 && (b[4] << 8 | b[5]) >= 2 && (b[4] << 8 | b[5]) <= 254)
+			if (allowMbap && len >= 6 && b[2] == 0 && b[3] == 0 && (b[4] << 8 | b[5]) >= 2 && (b[4] << 8 | b[5]) <= 263)
 			{
 				int mbLen = 6 + (b[4] << 8 | b[5]);
 				if (len < mbLen) return 0;
@@ -100,7 +101,7 @@ namespace GensetController
 				}
 				else if (fc == 16 && n >= 6)
 				{
-					if (cnt < 1 || cnt > 128 || b[off + 5] != cnt * 2 || n != 6 + cnt * 2) res = Exception(fc, 3, via, "FC16 count " + cnt);
+					if (cnt < 1 || cnt > 128 || (b[off + 5] == 0 ? 256 : b[off + 5]) != cnt * 2 || n != 6 + cnt * 2) res = Exception(fc, 3, via, "FC16 count " + cnt);
 					else if (adr + cnt > 65536) res = Exception(fc, 2, via, "FC16 beyond the map");
 					else
 					{

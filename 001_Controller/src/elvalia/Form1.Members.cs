@@ -671,7 +671,11 @@ namespace elvalia
 				}
 				int liid = 0;
 				int.TryParse(cID, out liid);
+				//一块一帧 (块地址相隔 1, 不按 giwritesum 分帧)
+				int iwritesum = frmdata.giwritesum;
+				frmdata.giwritesum = ilen >> 1;
 				setwriteal(liid, iadrs, ilen >> 1, 205, swdata);
+				frmdata.giwritesum = iwritesum;
 			}
 		}
 		#endregion

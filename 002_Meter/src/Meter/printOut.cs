@@ -793,18 +793,20 @@ namespace Meter
                 x0 = (float)(title.Length * kd3 + fj);
                 title = " (V):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
+                title = line[36];
+                ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fl);
                 title = " (V):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[36];
+                title = line[37];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fz);
                 title = "（h）：";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cx, currentY, new StringFormat());
 
-                title = line[37];
+                title = line[38];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, cc, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + cc);
                 title = " :";
@@ -814,7 +816,7 @@ namespace Meter
                 currentY = (float)(currentY + 25d);
                 ev.Graphics.DrawLine(penr, de, currentY, dr, currentY);
 
-                title = line[38];
+                title = line[39];
                 currentY = (float)(currentY + 15);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fj);
@@ -829,58 +831,58 @@ namespace Meter
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, ft, currentY, new StringFormat());
 
-                title = line[39];
+                title = line[40];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fl);
                 title = " (RPM):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, fq, currentY, new StringFormat());
 
-                title = line[40];
+                title = line[41];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cx, currentY, new StringFormat());
 
-                title = line[41];
+                title = line[42];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, cc, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + cc);
                 title = " (S):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cxx, currentY, new StringFormat());
 
-                title = line[42];
+                title = line[43];
                 x0 = ed;
                 currentY = (float)(currentY + 25d);
                 ev.Graphics.DrawString(title, fnt2, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[43];
+                title = line[44];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fj);
                 title = " (S):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, ft, currentY, new StringFormat());
 
-                title = line[44];
+                title = line[45];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fl);
                 title = " (S):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, fq, currentY, new StringFormat());
 
-                title = line[45];
+                title = line[46];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fz);
                 title = " (S):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cx, currentY, new StringFormat());
 
-                title = line[46];
+                title = line[47];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, cc, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + cc);
                 title = " (S):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cxx, currentY, new StringFormat());
 
-                title = line[47];
+                title = line[48];
                 currentY = (float)(currentY + 25d);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fj);
@@ -888,28 +890,28 @@ namespace Meter
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, ft, currentY, new StringFormat());
 
-                title = line[48];
+                title = line[49];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fl);
                 title = " (S):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, fq, currentY, new StringFormat());
 
-                title = line[49];
+                title = line[50];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fz);
                 title = " (S):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cx, currentY, new StringFormat());
 
-                title = line[50];
+                title = line[51];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, cc, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cxx, currentY, new StringFormat());
 
                 currentY = (float)(currentY + 25d);
                 ev.Graphics.DrawLine(penr, de, currentY, dr, currentY);
 
-                title = line[51];
+                title = line[52];
                 currentY = (float)(currentY + 15);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fj);
@@ -917,40 +919,40 @@ namespace Meter
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, ft, currentY, new StringFormat());
 
-                title = line[52];
+                title = line[53];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fl);
                 title = " :";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, fq, currentY, new StringFormat());
 
-                title = line[53];
+                title = line[54];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cx, currentY, new StringFormat());
 
-                title = line[54];
+                title = line[55];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, cc, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cxx, currentY, new StringFormat());
 
-                title = line[55];
+                title = line[56];
                 x0 = ed;
                 currentY = currentY + 10;
                 ev.Graphics.DrawString(title, fnt2, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[56];
+                title = line[57];
                 currentY = (float)(currentY + 15);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, ft, currentY, new StringFormat());
 
-                title = line[57];
+                title = line[58];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, fq, currentY, new StringFormat());
 
-                title = line[58];
+                title = line[59];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cx, currentY, new StringFormat());
 
-                title = line[59];
+                title = line[60];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, cc, currentY, new StringFormat());
                 title = "(/5):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, (float)(cc + 120d), currentY, new StringFormat());
@@ -959,7 +961,7 @@ namespace Meter
                 currentY = (float)(currentY + 25d);
                 ev.Graphics.DrawLine(penr, de, currentY, dr, currentY);
 
-                title = line[60];
+                title = line[61];
                 currentY = (float)(currentY + 15);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fj);
@@ -967,26 +969,26 @@ namespace Meter
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, ft, currentY, new StringFormat());
 
-                title = line[61];
+                title = line[62];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fl);
                 title = " (V):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, fq, currentY, new StringFormat());
 
-                title = line[62];
+                title = line[63];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fz);
                 title = " (A):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cx, currentY, new StringFormat());
 
-                title = line[63];
+                title = line[64];
                 x0 = ed;
                 currentY = currentY + 10;
                 ev.Graphics.DrawString(title, fnt2, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[64];
+                title = line[65];
                 currentY = (float)(currentY + 15);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fj);
@@ -994,14 +996,14 @@ namespace Meter
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, ft, currentY, new StringFormat());
 
-                title = line[65];
+                title = line[66];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fl);
                 title = " (Hz):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, fq, currentY, new StringFormat());
 
-                title = line[66];
+                title = line[67];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fz);
                 title = " (kW):";
@@ -1011,7 +1013,7 @@ namespace Meter
                 currentY = (float)(currentY + 25d);
                 ev.Graphics.DrawLine(penr, de, currentY, dr, currentY);
 
-                title = line[67];
+                title = line[68];
                 currentY = (float)(currentY + 15);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fj);
@@ -1019,26 +1021,26 @@ namespace Meter
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, ft, currentY, new StringFormat());
 
-                title = line[68];
+                title = line[69];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fl);
                 title = " (V):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, fq, currentY, new StringFormat());
 
-                title = line[69];
+                title = line[70];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fz);
                 title = " (A):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cx, currentY, new StringFormat());
 
-                title = line[70];
+                title = line[71];
                 x0 = ed;
                 currentY = currentY + 10;
                 ev.Graphics.DrawString(title, fnt2, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[71];
+                title = line[72];
                 currentY = (float)(currentY + 15);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fj);
@@ -1046,21 +1048,21 @@ namespace Meter
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, ft, currentY, new StringFormat());
 
-                title = line[72];
+                title = line[73];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fl);
                 title = " (Hz):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, fq, currentY, new StringFormat());
 
-                title = line[73];
+                title = line[74];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fz);
                 title = " (kW):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, cx, currentY, new StringFormat());
 
-                title = line[74];
+                title = line[75];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, cc, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + cc);
                 title = " (kW):";
@@ -1070,20 +1072,20 @@ namespace Meter
                 currentY = (float)(currentY + 25d);
                 ev.Graphics.DrawLine(penr, de, currentY, dr, currentY);
 
-                title = line[75];
+                title = line[76];
                 currentY = (float)(currentY + 15);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fj);
                 title = " (RPM):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[76];
+                title = line[77];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fl);
                 title = " (RPM):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[77];
+                title = line[78];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fz);
                 if (frmdata.cLanguage.Equals("English"))
@@ -1096,7 +1098,7 @@ namespace Meter
                 }
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[78];
+                title = line[79];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, cc, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + cc);
                 if (frmdata.cLanguage.Equals("English"))
@@ -1109,12 +1111,12 @@ namespace Meter
                 }
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[79];
+                title = line[80];
                 x0 = ed;
                 currentY = currentY + 10;
                 ev.Graphics.DrawString(title, fnt2, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[80];
+                title = line[81];
                 currentY = (float)(currentY + 15);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fj);
@@ -1125,24 +1127,24 @@ namespace Meter
                 currentY = (float)(currentY + 25d);
                 ev.Graphics.DrawLine(penr, de, currentY, dr, currentY);
 
-                title = line[81];
+                title = line[82];
                 x0 = ed;
                 currentY = currentY + 17;
                 ev.Graphics.DrawString(title, fnt2, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[82];
+                title = line[83];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fj, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fj);
                 title = " (RPM):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[83];
+                title = line[84];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fl, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fl);
                 title = " (RPM):";
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[84];
+                title = line[85];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, fz, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + fz);
                 if (frmdata.cLanguage.Equals("English"))
@@ -1155,7 +1157,7 @@ namespace Meter
                 }
                 ev.Graphics.DrawString(title, fnt1, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[85];
+                title = line[86];
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, cc, currentY, new StringFormat());
                 x0 = (float)(title.Length * kd3 + cc);
                 if (frmdata.cLanguage.Equals("English"))
@@ -1172,7 +1174,7 @@ namespace Meter
                 ev.Graphics.DrawLine(penhelp, de, currentY, dr, currentY);
                 ev.Graphics.DrawLine(penhelp, fy, nowDy, fy, currentY);
 
-                title = line[86];
+                title = line[87];
                 x0 = ed;
                 currentY = (float)(currentY + 13d);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, x0, currentY, new StringFormat());
@@ -1181,7 +1183,7 @@ namespace Meter
                 x0 = (float)(x0 + 60d);
                 ev.Graphics.DrawString(title, fnt3, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[87];
+                title = line[88];
                 x0 = x0 + 180;
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, x0, currentY, new StringFormat());
 
@@ -1190,7 +1192,7 @@ namespace Meter
 
                 if (frmdata.bplay)
                 {
-                    title = line[88];
+                    title = line[89];
                     x0 = (float)(leftMargin + 500);
                     ev.Graphics.DrawString(title, fnt, Brushes.Black, x0, currentY, new StringFormat());
 
@@ -1199,7 +1201,7 @@ namespace Meter
                     ev.Graphics.DrawString(title, fnt, Brushes.Black, x0, currentY, new StringFormat());
                 }
 
-                title = line[89];
+                title = line[90];
                 x0 = (float)(leftMargin + 800);
                 ev.Graphics.DrawString(title, fnt, Brushes.Black, x0, currentY, new StringFormat());
 
@@ -1212,7 +1214,7 @@ namespace Meter
                 currentY = (float)(currentY + 30d);
                 ev.Graphics.DrawString(title, fu1, Brushes.Black, x0, currentY, new StringFormat());
 
-                title = line[90];
+                title = line[91];
                 if (frmdata.cLanguage.Equals("English"))
                 {
                     x0 = (float)(leftMargin + 630);

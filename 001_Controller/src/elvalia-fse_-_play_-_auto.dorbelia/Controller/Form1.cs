@@ -606,6 +606,8 @@ namespace elvalia
 		
 		private void jktimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
+			if (!this.jktimer.Enabled)
+				return; // a tick queued before jktimer was switched off (e.g. during the modem hang-up) would poll again
 			if(gcLineType.Equals("NET"))
 			{
 			    Meter.tcpConnection myclient = client;
