@@ -99,7 +99,7 @@ public class ParamsTests
         }
     }
 
-    // the parameter window: authorize, write one row, write the page, defaults
+    // the parameter window: authorize, write one row, write the page, write all, defaults
     [Fact]
     public void ParameterWindowWritesItemAndPage()
     {
@@ -123,6 +123,11 @@ public class ParamsTests
                 f.itemTabControl1.tabControl1.TabPages[1].Controls.OfType<itemDatetime>().First().button2.PerformClick();
                 Assert.True(Logged(h, "FC16 write 0030 x3"), Log(h));
                 Assert.True(Logged(h, "FC03 read 0030 x3"), Log(h));
+                Row(f, "S01").dValue = 245m;
+                Row(f, "S04").dValue = 90m;
+                f.btnSetup.PerformClick(); // Write All: what the rows show
+                Assert.True(Logged(h, "FC16 write 0101 x1 = 00F5"), Log(h));
+                Assert.True(Logged(h, "FC16 write 0104 x1 = 005A"), Log(h));
                 f.btnPreset.PerformClick();
                 Assert.Equal(Row(f, "S03").dPreValue, Row(f, "S03").dValue);
                 done = true;
@@ -133,7 +138,7 @@ public class ParamsTests
         }
     }
 
-    // the calibration window (btnAdj): read all fills its rows (calibration in two blocks), a row writes the gain
+    // the calibration window (btnAdj): read all fills its rows (calibration in two blocks), a row writes the gain, write all the gains
     [Fact]
     public void CalibrationWindowReadsAndWrites()
     {
@@ -150,6 +155,13 @@ public class ParamsTests
                 Row(f, "C00").dValue = 1.002m;
                 Row(f, "C00").button1.PerformClick();
                 Assert.True(Logged(h, "FC16 write 0200 x1 = 03EA"), Log(h));
+                Row(f, "C01").dValue = 0.995m;
+                Row(f, "C05").dValue = 1.008m;
+                int at = Log(h).Length;
+                f.btnSetup.PerformClick(); // Write All: the gains only
+                Assert.True(Logged(h, "FC16 write 0201 x1 = 03E3"), Log(h));
+                Assert.True(Logged(h, "FC16 write 0205 x1 = 03F0"), Log(h));
+                Assert.DoesNotContain("FC16 write 01", Log(h).Substring(at));
                 done = true;
                 f.btnClose.PerformClick();
             });

@@ -632,14 +632,34 @@ namespace elvalia
 		{
 			if (beginwrite())
 			{
-				foreach (Control c in p.Parent.Controls)
+				writepage(p.Parent);
+				endwrite();
+			}
+		}
+
+		/// <summary>
+		/// 参数窗体的"写全部": 写各页中可设置的参数 (如各页按钮)
+		/// </summary>
+		private void itemtab_write(itemTabControl tab)
+		{
+			if (beginwrite())
+			{
+				foreach (TabPage page in tab.tabControl1.TabPages)
 				{
-					if (c is parameter && !Convert.ToString(((parameter)c).oReadonly).Equals("true"))
-					{
-						writeparameter((parameter)c);
-					}
+					writepage(page);
 				}
 				endwrite();
+			}
+		}
+
+		private void writepage(Control page)
+		{
+			foreach (Control c in page.Controls)
+			{
+				if (c is parameter && ((parameter)c).bSET && !Convert.ToString(((parameter)c).oReadonly).Equals("true"))
+				{
+					writeparameter((parameter)c);
+				}
 			}
 		}
 
@@ -697,7 +717,7 @@ namespace elvalia
 		private void setparamform(itemTabControl tab, Button btnRead1, Button btnSetup1)
 		{
 			btnRead1.Click += new EventHandler(btnRead_Click);
-			btnSetup1.Click += new EventHandler(btnWri_Click);
+			btnSetup1.Click += delegate { itemtab_write(tab); };
 			tab.onLineButtonClicked += new LineButtonClicked(itemparam_write);
 			tab.onLineButtonClicked1 += new LineButtonClicked1(itempsw_write);
 			tab.onLineButtonClicked2 += new LineButtonClicked2(itemdatetime_write);
