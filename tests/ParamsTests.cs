@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Meter;
 using Xunit;
 
-/// <summary>Parameters, calibration, register test, save/load and print through Form1 against the stand-in (NET, RTU).</summary>
+/// <summary>Parameters, calibration, register test, save/load, print and import/export of controller types through Form1 against the stand-in (NET, RTU).</summary>
 public class ParamsTests
 {
     static ControllerHarness Online(int port, params string[] xml)
@@ -243,5 +243,50 @@ public class ParamsTests
             Assert.True(Logged(h, "FC16 write 0104 x1 = 005F"), Log(h));
             Assert.True(ControllerHarness.Until(() => "95".Equals(h.Data.htRead["260"]), 15000), Log(h));
         }
+    }
+
+    // setup panel → Import And Export (frmDataIO): GU331A copied to the export list and saved to a file;
+    // the file opened in the window again, its type imported under a new name and saved to setupdata.xml
+    [Fact]
+    public void DataIOExportsAndImportsAControllerType()
+    {
+        using (ControllerHarness h = new ControllerHarness())
+        {
+            h.Start();
+            h.Data.cPsw("frmPwd", "1");
+            Password("1");
+            h.Click("btnAdr");
+            string file = Path.Combine(h.Folder.Path, "GU331A.adr");
+            When<frmDataIO>(f =>
+            {
+                Find<RadioButton>(f, "radioButton2").Checked = true; // the export list's tables, empty yet
+                When<frmInputString>(i => i.AcceptButton.PerformClick());
+                Find<Button>(f, "btnToup").PerformClick();
+                FileName(file);
+                Find<Button>(f, "btnOut").PerformClick();
+                f.Close();
+            });
+            h.Click("btnIoData");
+            Assert.Contains("<cCode>S01</cCode>", File.ReadAllText(file));
+            When<frmDataIO>(f =>
+            {
+                FileName(file);
+                Find<Button>(f, "btnOpen").PerformClick();
+                When<frmInputString>(i => { Find<TextBox>(i, "textBox1").Text = "GU331B"; i.AcceptButton.PerformClick(); });
+                Find<Button>(f, "btnTodown").PerformClick();
+                Find<Button>(f, "btnSave").PerformClick();
+                f.Close();
+            });
+            h.Click("btnIoData");
+            dsSys saved = new dsSys();
+            saved.ReadXml(h.Data.gcSetupFile);
+            Assert.Equal(saved.dtAdr.Select("controller_type = 'GU331A'").Length, saved.dtAdr.Select("controller_type = 'GU331B'").Length);
+            Assert.Single(saved.data_address.Select("controller_type = 'GU331B'"));
+        }
+    }
+
+    static T Find<T>(Control c, string name) where T : Control
+    {
+        return (T)c.Controls.Find(name, true)[0];
     }
 }

@@ -618,7 +618,7 @@ namespace Meter
             dv3.Sort = "cCode";
 
             string thisFilter1 = "";
-            if (dataGrid2.CurrentRowIndex >= 0)
+            if (dataGrid2.CurrentRowIndex >= 0 && dataGrid2.CurrentRowIndex < outTableView.Count) // Mono: 0 on an empty list
             {
                 string thisID1 = Convert.ToString(outTableView[dataGrid2.CurrentRowIndex]["controller_type"]);
                 thisFilter1 = "controller_type = '" + filterValue(thisID1) + "'";
@@ -1054,7 +1054,7 @@ namespace Meter
             else
             {
                 thisTable = outDataSet.Tables;
-                if (dataGrid2.CurrentRowIndex >= 0)
+                if (dataGrid2.CurrentRowIndex >= 0 && dataGrid2.CurrentRowIndex < outTableView.Count)
                 {
                     string thisID1 = Convert.ToString(outTableView[dataGrid2.CurrentRowIndex]["controller_type"]);
                     thisFilter1 = "controller_type = '" + filterValue(thisID1) + "'";
@@ -1123,7 +1123,7 @@ namespace Meter
         {
             string thisFilter1 = "";
             
-            if (dataGrid2.CurrentRowIndex >= 0)
+            if (dataGrid2.CurrentRowIndex >= 0 && dataGrid2.CurrentRowIndex < outTableView.Count)
             {
                 string thisID1 = Convert.ToString(outTableView[dataGrid2.CurrentRowIndex]["controller_type"]);
                 thisFilter1 = "controller_type = '" + filterValue(thisID1) + "'";
