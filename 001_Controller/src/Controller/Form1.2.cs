@@ -860,9 +860,10 @@ namespace elvalia
 
             try
             {
-                Monitor.Enter(clientController.GetStream());
-                bytesRead = clientController.GetStream().EndRead(ar);
-                Monitor.Exit(clientController.GetStream());
+                lock (clientController.GetStream())
+                {
+                    bytesRead = clientController.GetStream().EndRead(ar);
+                }
 
                 if (bytesRead > 0)
                 {
@@ -871,6 +872,7 @@ namespace elvalia
                 else
                 {
                     data = System.Text.Encoding.Default.GetString(readBuffer1, 0, 0);
+                    return;
                 }
 
 
@@ -883,10 +885,17 @@ namespace elvalia
             }
             catch (Exception eg)
             {
-                cbReceive = new AsyncCallback(StreamReceiver);
-                clientController.GetStream().BeginRead(
-                    readBuffer1, 0, READ_BUFFER_SIZE, cbReceive, null
-                 );
+                try
+                {
+                    cbReceive = new AsyncCallback(StreamReceiver);
+                    clientController.GetStream().BeginRead(
+                        readBuffer1, 0, READ_BUFFER_SIZE, cbReceive, null
+                     );
+                }
+                catch (Exception eg2)
+                {
+                    dispexception(eg2);
+                }
                 dispexception(eg);
             }
         }
