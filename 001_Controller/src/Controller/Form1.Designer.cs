@@ -718,7 +718,7 @@ namespace elvalia
                         while (num2 < num3);
                     }
                     num7 = 0;
-                    int.TryParse(cID, out num7);
+                    int.TryParse(lcID, out num7);
                     setwriteal(num7, num1, num3, iwhy, buffers);
                 }
             }
