@@ -353,6 +353,10 @@ namespace elvalia
 		private void drawForm()
 		{
 			Pen myPen = new Pen(Color.Gold, 2f);
+			if (g != null)
+			{
+				g.Dispose();
+			}
 			Graphics graphics = (g = CreateGraphics());
 			checked
 			{
@@ -371,6 +375,7 @@ namespace elvalia
 				graphics.DrawLine(myPen, 19, frameBottom, frameRight - 9, frameBottom);
 				graphics.DrawLine(myPen, frameRight, 19, frameRight, frameBottom - 9);
 			}
+			myPen.Dispose();
 		}
 		
 		private void Form1_Move(object sender, EventArgs e)
