@@ -693,6 +693,7 @@ namespace elvalia
 			this.cSetting = text4;
 			this.cSetting = text4 + "," + this.cStopBits;
 			this.intComPort = Convert.ToUInt16(this.cComPort);
+			bool flag2 = this.timer1.Enabled;
 			if (this.timer1.Enabled)
 			{
 				this.timer1.Stop();
@@ -752,7 +753,7 @@ namespace elvalia
 			}
 			if (this.cStopBits.Equals("0"))
 			{
-				this.serialport1.StopBits = StopBits.None;
+				this.serialport1.StopBits = StopBits.One;
 			}
 			else if (this.cStopBits.Equals("1"))
 			{
@@ -842,7 +843,7 @@ namespace elvalia
 				this.gcModBusType = this.cmbModbus.Text;
 				this.cmbModbus.Enabled = false;
 			}
-			if (this.timer1.Enabled)
+			if (flag2)
 			{
 				this.timer1.Start();
 			}
