@@ -258,7 +258,8 @@ namespace elvalia
             string cComPort1 = cComPort;
             gcItemi = cmbComPort.Text.Trim();
             bool flag = false;
-            if (timer1.Enabled == true)
+            bool timerRunning = timer1.Enabled;
+            if (timerRunning)
             {
                 timer1.Stop();
             }
@@ -307,7 +308,7 @@ namespace elvalia
                 jktimer.Enabled = true;
                 jktimer.Start();
             }
-            if (timer1.Enabled == true)
+            if (timerRunning)
             {
                 timer1.Start();
             }
