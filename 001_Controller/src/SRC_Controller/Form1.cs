@@ -501,6 +501,8 @@ namespace elvalia
 				rtulistener = listener; // only the listener that got 502 (Load and rbnNet both start one)
 				
 				Socket rtusocket = rtulistener.AcceptSocket();
+				this.Invoke((MethodInvoker)delegate
+				{
 				client = new Meter.tcpConnection(rtusocket);
 				SetText(txtStaus, frmdata.menulanguage.getText("txtStausText49"));
 				btnLine.ImageIndex = 4;
@@ -515,6 +517,7 @@ namespace elvalia
 				refreshdisp();
 				client.onLineReceived += new Meter.tcpConnection.LineReceived(OnRtuLineReceived);
 				askAllData(client);
+				});
 			}
 			catch (Exception e)
 			{
