@@ -187,7 +187,15 @@ namespace Meter
 
         private void Current_Changed(object sender, EventArgs e)
         {
+            if (this.myBindingBase.Position < 0 || this.myBindingBase.Count == 0)
+            {
+                return;
+            }
             DataRowView dataRowView = this.myBindingBase.Current as DataRowView;
+            if (dataRowView == null)
+            {
+                return;
+            }
             if (dataRowView["cJkType"] == DBNull.Value)
             {
                 this.comboBox1.SelectedIndex = -1;
