@@ -161,10 +161,10 @@ namespace Meter
             this.xwidth = base.Width;
             this.yheight = base.Height;
             int scaleStep = (int) ((((double) this.dMaxLC) - ((double) this.dMinLC)) / 10.0);
-            int alarmMinAngle = Convert.ToInt32((((double) this.dAlarmMin) - ((double) this.dMinLC)) * 0.125);
-            int warnMinAngle = Convert.ToInt32((((double) this.dpAlarmMin) - ((double) this.dMinLC)) * 0.125);
-            int warnMaxAngle = Convert.ToInt32((((double) this.dpAlarmMax) - ((double) this.dMinLC)) * 0.125);
-            int alarmMaxAngle = Convert.ToInt32((((double) this.dAlarmMax) - ((double) this.dMinLC)) * 0.125);
+            int alarmMinAngle = Convert.ToInt32(((((double) this.dAlarmMin) - ((double) this.dMinLC)) * 250.0) / (((double) this.dMaxLC) - ((double) this.dMinLC)));
+            int warnMinAngle = Convert.ToInt32(((((double) this.dpAlarmMin) - ((double) this.dMinLC)) * 250.0) / (((double) this.dMaxLC) - ((double) this.dMinLC)));
+            int warnMaxAngle = Convert.ToInt32(((((double) this.dpAlarmMax) - ((double) this.dMinLC)) * 250.0) / (((double) this.dMaxLC) - ((double) this.dMinLC)));
+            int alarmMaxAngle = Convert.ToInt32(((((double) this.dAlarmMax) - ((double) this.dMinLC)) * 250.0) / (((double) this.dMaxLC) - ((double) this.dMinLC)));
             this.g.DrawArc(alarmPen, 15, 15, this.xwidth - 0x1f, this.yheight - 0x20, 0x91, alarmMinAngle);
             this.g.DrawArc(warnPen, 15, 15, this.xwidth - 0x1f, this.yheight - 0x20, 0x91 + alarmMinAngle, warnMinAngle - alarmMinAngle);
             this.g.DrawArc(normalPen, 15, 15, this.xwidth - 0x1f, this.yheight - 0x20, 0x91 + warnMinAngle, warnMaxAngle - warnMinAngle);
