@@ -447,7 +447,7 @@ namespace Meter
 				loopcount = loopcount + 1;
 				DataRowView dr1 = (DataRowView)ienum.Current;
 				string lcjk = "SETUP";
-				if (dr1["cJkType"] != null)
+				if (dr1["cJkType"] != null && dr1["cJkType"] != System.DBNull.Value)
 				{
 					lcjk = System.Convert.ToString(dr1["cJkType"]);
 				}
