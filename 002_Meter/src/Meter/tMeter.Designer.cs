@@ -167,6 +167,9 @@ namespace Meter
 				linePen = new Pen(Color.Black, 1f);
 				textBrush = new SolidBrush(Color.Black);
 				unitBrush = new SolidBrush(Color.Black);
+				warningBrush.Dispose();
+				alarmBrush.Dispose();
+				pen.Dispose();
 				warningBrush = new SolidBrush(Color.Silver);
 				alarmBrush = new SolidBrush(Color.Gray);
 				pen = new Pen(Color.Gray, 3f);
@@ -228,6 +231,14 @@ namespace Meter
 				needleTop = 115;
 			}
 			this.g.DrawLine(pen, 24, 110, 24, needleTop);
+			pen.Dispose();
+			linePen.Dispose();
+			textBrush.Dispose();
+			unitBrush.Dispose();
+			warningBrush.Dispose();
+			alarmBrush.Dispose();
+			font.Dispose();
+			font2.Dispose();
 		}
 
 		[HandleProcessCorruptedStateExceptions]

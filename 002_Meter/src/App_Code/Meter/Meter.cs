@@ -152,6 +152,11 @@ namespace Meter
                 labelBrush = new SolidBrush(Color.White);
                 unitBrush = new SolidBrush(Color.White);
                 companyBrush = new SolidBrush(Color.White);
+                needlePen.Dispose();
+                thickNeedlePen.Dispose();
+                normalPen.Dispose();
+                warnPen.Dispose();
+                alarmPen.Dispose();
                 needlePen = new Pen(Color.Black, 1f);
                 thickNeedlePen = new Pen(Color.Black, 3f);
                 normalPen = new Pen(Color.White, 4f);
@@ -344,6 +349,18 @@ namespace Meter
             this.g.DrawLine(thickNeedlePen, tailX - 1, tailY, (this.xwidth / 2) - 1, this.yheight / 2);
             SolidBrush hubBrush = new SolidBrush(Color.Black);
             this.g.FillEllipse(hubBrush, (this.xwidth / 2) - 5, (this.yheight / 2) - 5, 10, 10);
+            hubBrush.Dispose();
+            smallFont.Dispose();
+            largeFont.Dispose();
+            unitBrush.Dispose();
+            companyBrush.Dispose();
+            labelBrush.Dispose();
+            scalePen.Dispose();
+            needlePen.Dispose();
+            thickNeedlePen.Dispose();
+            normalPen.Dispose();
+            warnPen.Dispose();
+            alarmPen.Dispose();
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -186,6 +186,11 @@ namespace Meter
 				objBrush2 = new SolidBrush(System.Drawing.Color.White);
 				objBrush1 = new SolidBrush(System.Drawing.Color.White);
 				objBrush3 = new SolidBrush(System.Drawing.Color.White);
+				objPen1.Dispose();
+				objPen2.Dispose();
+				objPen3.Dispose();
+				objPen4.Dispose();
+				objPen5.Dispose();
 				objPen1 = new Pen(System.Drawing.Color.Black,1.0f);
 				objPen2 = new Pen(System.Drawing.Color.Black,3.0f);
 				objPen3 = new Pen(System.Drawing.Color.Gainsboro,4.0f);
@@ -193,9 +198,9 @@ namespace Meter
 				objPen5 = new Pen(System.Drawing.Color.Gray,4.0f);
 			}
 
-			double yy2	= System.Convert.ToDouble(dpAlarmMin) * 250 - System.Convert.ToDouble(dMinLC);
+			double yy2	= (System.Convert.ToDouble(dpAlarmMin) - System.Convert.ToDouble(dMinLC)) * 250;
 			int	intj	= System.Convert.ToInt32(yy2 / (System.Convert.ToDouble(dMaxLC) - System.Convert.ToDouble(dMinLC)));
-			double yy1	= System.Convert.ToDouble(dAlarmMin) * 250 - System.Convert.ToDouble(dMinLC);
+			double yy1	= (System.Convert.ToDouble(dAlarmMin) - System.Convert.ToDouble(dMinLC)) * 250;
 			int	inti	= System.Convert.ToInt32(yy1 / (System.Convert.ToDouble(dMaxLC) - System.Convert.ToDouble(dMinLC)));
 
 			decimal k	= System.Convert.ToDecimal(System.Convert.ToInt32((System.Convert.ToDouble(dMaxLC) - System.Convert.ToDouble(dMinLC)) * 10.0 / 10.00)) / System.Convert.ToDecimal(10);
@@ -348,6 +353,18 @@ namespace Meter
 			g.DrawLine(objPen2,x2-1,y2,xwidth/2-1,yheight/2); 
 			SolidBrush objBrush4	= new SolidBrush(System.Drawing.Color.Black);
 			g.FillEllipse(objBrush4, (xwidth/2-5),(yheight/2-5),10,10);
+			objBrush4.Dispose();
+			drawFont.Dispose();
+			drawFonta.Dispose();
+			objBrush1.Dispose();
+			objBrush2.Dispose();
+			objBrush3.Dispose();
+			objPen1.Dispose();
+			objPen2.Dispose();
+			objPen3.Dispose();
+			objPen4.Dispose();
+			objPen5.Dispose();
+			objPen6.Dispose();
 
 		}
 

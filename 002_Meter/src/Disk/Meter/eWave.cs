@@ -244,7 +244,11 @@ namespace Meter
 			int i,divw;
 			Pen p=new Pen(Color.LimeGreen,1);
 			Pen p1=new Pen(Color.Black,1);
-			if(!bHighlight) p=new Pen(Color.Silver,1);
+			if(!bHighlight)
+			{
+				p.Dispose();
+				p=new Pen(Color.Silver,1);
+			}
 
 			xwidth=this.Width;
 			yheight=this.Height;
@@ -265,6 +269,8 @@ namespace Meter
 				divw=yheight * i / this.liHlineCount;
 				g.DrawLine(p,0,divw,xwidth,divw);
 			}
+			p.Dispose();
+			p1.Dispose();
 		}
 
 		void wavepaint()			//	波形
@@ -332,7 +338,13 @@ namespace Meter
 						this.g.DrawPie(pen_red,pointWave[ws].X-1,pointWave[ws].Y-1,2,2,0,360);
 					}
 				}				
+				wavepen1.Dispose();
+				pen_red.Dispose();
 			}
+			uppen.Dispose();
+			dwpen.Dispose();
+			pUHalarm.Dispose();
+			pULalarm.Dispose();
 		}
 
 		private void setvalue()					//	形成波形

@@ -183,6 +183,11 @@ namespace Meter
                 mysolidBrush1 = new SolidBrush(Color.Black);
                 mysolidBrush2 = new SolidBrush(Color.Black);
 
+                mypen2LC.Dispose();
+                mypen3.Dispose();
+                mypen4green.Dispose();
+                mypen5yellow.Dispose();
+                mypen6Magenta.Dispose();
                 mypen2LC = new Pen(Color.Black, 1);
                 mypen3 = new Pen(Color.Black, 3);
                 mypen4green = new Pen(Color.White, 4);
@@ -254,6 +259,18 @@ namespace Meter
             SolidBrush mysolidBrush = new SolidBrush(Color.Black);
 
             g.FillEllipse(mysolidBrush, xwidth / 2 - 5, yheight - 23, 10, 10);
+            mysolidBrush.Dispose();
+            Myfont.Dispose();
+            Myfont1.Dispose();
+            mysolidBrush1.Dispose();
+            mysolidBrush2.Dispose();
+            myPen.Dispose();
+            mypen1.Dispose();
+            mypen2LC.Dispose();
+            mypen3.Dispose();
+            mypen4green.Dispose();
+            mypen5yellow.Dispose();
+            mypen6Magenta.Dispose();
 
         }
 
