@@ -33,6 +33,11 @@ namespace Meter
 			set
 			{
 				liVlineCount=value;
+				if(pointWave.Length<giPpunit*value+1)
+				{
+					Array.Resize(ref pointWave,giPpunit*value+1);
+					Array.Resize(ref iaWave,giPpunit*value+1);
+				}
 			}
 		}
 
