@@ -99,6 +99,7 @@ namespace Meter
 				if (dValue != value)
 				{
 					dValue = value;
+					this.Invalidate();
 				}
 				
 			}
