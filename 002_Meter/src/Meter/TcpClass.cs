@@ -134,9 +134,14 @@ namespace Meter
 
                         raise_onLineReceived(this, strMessage, readBuffer, brcvnumber);
                     }
+                    else
+                    {
+                        break;
+                    }
                 }
                 catch (System.Exception er1)
                 {
+                    break;
                 }
             }
         }
@@ -305,11 +310,18 @@ namespace Meter
             switch (iSocketType)
             {
                 case 0:
-                    Monitor.Enter(client.GetStream()); //检查锁定
-                    StreamWriter writer1 = new StreamWriter(client.GetStream(), Encoding.Default);
-                    writer1.Write(Data + "\r\n");
-                    writer1.Flush();
-                    Monitor.Exit(client.GetStream());  // 释放锁定
+                    NetworkStream sStream = client.GetStream();
+                    Monitor.Enter(sStream); //检查锁定
+                    try
+                    {
+                        StreamWriter writer1 = new StreamWriter(sStream, Encoding.Default);
+                        writer1.Write(Data + "\r\n");
+                        writer1.Flush();
+                    }
+                    finally
+                    {
+                        Monitor.Exit(sStream);  // 释放锁定
+                    }
                     break;
                 case 1:
                     buffer = System.Text.Encoding.UTF8.GetBytes(Data);
@@ -331,11 +343,17 @@ namespace Meter
             {
                 //发送遥控、遥调命令
                 case 0:
-                    Monitor.Enter(client.GetStream()); //检查锁定
                     NetworkStream nStream1 = client.GetStream();
-                    nStream1.Write(WritedBuffer, 0, datalen);
-                    nStream1.Flush();
-                    Monitor.Exit(client.GetStream());  // 释放锁定
+                    Monitor.Enter(nStream1); //检查锁定
+                    try
+                    {
+                        nStream1.Write(WritedBuffer, 0, datalen);
+                        nStream1.Flush();
+                    }
+                    finally
+                    {
+                        Monitor.Exit(nStream1);  // 释放锁定
+                    }
                     break;
                 case 1:
                     socketclient.Send(WritedBuffer, 0, datalen, SocketFlags.None);
@@ -366,11 +384,17 @@ namespace Meter
             {
                 //发送遥控、遥调命令
                 case 0:
-                    Monitor.Enter(client.GetStream()); //检查锁定
                     nStream = client.GetStream();
-                    nStream.Write(ldata, 0, ssum);
-                    nStream.Flush();
-                    Monitor.Exit(client.GetStream());  // 释放锁定
+                    Monitor.Enter(nStream); //检查锁定
+                    try
+                    {
+                        nStream.Write(ldata, 0, ssum);
+                        nStream.Flush();
+                    }
+                    finally
+                    {
+                        Monitor.Exit(nStream);  // 释放锁定
+                    }
                     break;
                 case 1:
 
@@ -424,9 +448,16 @@ namespace Meter
             Exception exp = null;
             try
             {
-                Monitor.Enter(client.GetStream());
-                bytesRead = client.GetStream().EndRead(ar);
-                Monitor.Exit(client.GetStream());
+                NetworkStream rStream = client.GetStream();
+                Monitor.Enter(rStream);
+                try
+                {
+                    bytesRead = rStream.EndRead(ar);
+                }
+                finally
+                {
+                    Monitor.Exit(rStream);
+                }
                 if (bytesRead > 0)
                 {
                     strMessage = Encoding.Default.GetString(readBuffer, 0, bytesRead - 1);
@@ -437,6 +468,10 @@ namespace Meter
                 }
             // raise data received event
             raise_onLineReceived(this, strMessage, readBuffer, bytesRead);
+                if (bytesRead == 0)
+                {
+                    return;
+                }
 
                 // start reading again
                 Monitor.Enter(client.GetStream());
@@ -447,8 +482,14 @@ namespace Meter
             catch (Exception ex)
             {
                 exp = ex;
-                AsyncCallback asyncCB = new AsyncCallback(StreamReceiver);
-                client.GetStream().BeginRead(readBuffer, 0, READ_BUFFER_SIZE, asyncCB, null);
+                try
+                {
+                    AsyncCallback asyncCB = new AsyncCallback(StreamReceiver);
+                    client.GetStream().BeginRead(readBuffer, 0, READ_BUFFER_SIZE, asyncCB, null);
+                }
+                catch (Exception)
+                {
+                }
                 if (File.Exists(@"C:\torvato"))
                 {
                     string strerr = exp.Message + "\r\n  " + exp.InnerException + "\r\n  ";
@@ -483,6 +524,7 @@ namespace Meter
                 else
                 {
                     strMessage = Encoding.Default.GetString(readBuffer, 0, 0);
+                    return;
                 }
 
                 // start reading again
@@ -493,8 +535,14 @@ namespace Meter
             catch (Exception ex)
             {
                 exp = ex;
-                AsyncCallback asyncCB = new AsyncCallback(StreamReceiver1);
-                socketclient.BeginReceive(readBuffer, 0, READ_BUFFER_SIZE, 0, asyncCB, socketclient);
+                try
+                {
+                    AsyncCallback asyncCB = new AsyncCallback(StreamReceiver1);
+                    socketclient.BeginReceive(readBuffer, 0, READ_BUFFER_SIZE, 0, asyncCB, socketclient);
+                }
+                catch (Exception)
+                {
+                }
                 if (File.Exists(@"C:\torvato"))
                 {
                     string strerr = exp.Message + "\r\n  " + exp.InnerException + "\r\n  ";
@@ -518,11 +566,18 @@ namespace Meter
             bool bok1 = true;
             try
             {
-                Monitor.Enter(client.GetStream());
-                bt1 = new byte[1];
-                bt1[0] = 0;
-                client.GetStream().Write(bt1, 0, 1);
-                Monitor.Exit(client.GetStream());
+                NetworkStream pStream = client.GetStream();
+                Monitor.Enter(pStream);
+                try
+                {
+                    bt1 = new byte[1];
+                    bt1[0] = 0;
+                    pStream.Write(bt1, 0, 1);
+                }
+                finally
+                {
+                    Monitor.Exit(pStream);
+                }
 
             }
             catch (System.Exception e)
@@ -543,11 +598,18 @@ namespace Meter
             bool bok1 = true;
             try
             {
-                Monitor.Enter(client.GetStream()); //检查锁定
-                StreamWriter writer1 = new StreamWriter(client.GetStream(), Encoding.Default);
-                writer1.Write(strdata + "\r\n");
-                writer1.Flush();
-                Monitor.Exit(client.GetStream());  // 释放锁定
+                NetworkStream uStream = client.GetStream();
+                Monitor.Enter(uStream); //检查锁定
+                try
+                {
+                    StreamWriter writer1 = new StreamWriter(uStream, Encoding.Default);
+                    writer1.Write(strdata + "\r\n");
+                    writer1.Flush();
+                }
+                finally
+                {
+                    Monitor.Exit(uStream);  // 释放锁定
+                }
             }
             catch (System.Exception e)
             {
