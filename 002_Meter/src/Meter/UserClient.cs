@@ -64,7 +64,16 @@ namespace Meter
         {
             if (socketclient != null)
             {
-                socketclient.Shutdown(SocketShutdown.Both);
+                try
+                {
+                    socketclient.Shutdown(SocketShutdown.Both);
+                }
+                catch (SocketException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                }
                 socketclient.Close(2000);
             }
             if (listenerThread != null)
@@ -190,8 +199,13 @@ namespace Meter
 
                 // Read data from the remote device.
                 brcvnumber = client.EndReceive(ar);
+                if (brcvnumber == 0)
+                {
+                    close();
+                    return;
+                }
                 ihead = 16;
-                if (brcvnumber > ihead)
+                if (brcvnumber >= ihead)
                 {
                     string strMessage = Encoding.ASCII.GetString(state.buffer, ihead, brcvnumber - ihead);
                     byte[] bxxx = state.buffer;
