@@ -246,6 +246,7 @@ namespace Meter
                 be0 = false;
 
                 string val = fkkh1(cdata);
+                if (val.Equals("Error!")) { cOut = "Error!"; return dValue; }
                 cOut = val.Replace("#", "-");
                 double dTempd = Convert.ToDouble(cOut);
 
