@@ -851,7 +851,7 @@ namespace Meter
             cFilter="";
             if(checkBox6.Checked)
             {
-                cFilter = "[Datetime]>=#"+dateTimePicker1.Value.Date+"#";
+                cFilter = "[Datetime]>=#"+dateTimePicker1.Value.Date.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)+"#";
                 cbrowse=gettext("groupBox1_Text")+">="+dateTimePicker1.Value.Date+" ; ";
             }
             if(checkBox7.Checked)
@@ -860,7 +860,7 @@ namespace Meter
                 {
                     cFilter = cFilter+ " AND ";
                 }
-                cFilter = cFilter+ "[Datetime]<#"+dateTimePicker2.Value.AddDays(1).Date+"#";
+                cFilter = cFilter+ "[Datetime]<#"+dateTimePicker2.Value.AddDays(1).Date.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)+"#";
                 cbrowse = cbrowse + gettext("groupBox1_Text")+"<="+dateTimePicker2.Value.Date;
                 cbrowse = cbrowse + " ; ";
             }
