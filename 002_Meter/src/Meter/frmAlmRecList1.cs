@@ -1100,7 +1100,7 @@ namespace Meter
 			string cdatetimeto;
 			if (checkBox6.Checked)
 			{
-				cdatetimeto = System.Convert.ToDateTime(this.dateTimePicker1.Value).Date.ToString();
+				cdatetimeto = System.Convert.ToDateTime(this.dateTimePicker1.Value).Date.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 				cFilter = "[Datetime]" + ">=#" + cdatetimeto + "#";
 				cbrowse = frmdata.menulanguage.getText("frmAlmRecList_groupBox1_Text") + ">="+System.Convert.ToDateTime(this.dateTimePicker1.Value).Date.ToString() +" ; ";
 			}
@@ -1110,7 +1110,7 @@ namespace Meter
 				{
 					cFilter = cFilter + " AND ";
 				}
-				cdatetimeto =  System.Convert.ToDateTime(this.dateTimePicker2.Value).AddDays(1).Date.ToString();
+				cdatetimeto =  System.Convert.ToDateTime(this.dateTimePicker2.Value).AddDays(1).Date.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 				cFilter = cFilter + "[Datetime]" + "<#" + cdatetimeto + "#";
 				cdatetimeto =  System.Convert.ToDateTime(this.dateTimePicker2.Value).Date.ToString();
 				cbrowse =  cbrowse + frmdata.menulanguage.getText("frmAlmRecList_groupBox1_Text") + "<="+System.Convert.ToDateTime(this.dateTimePicker2.Value).Date.ToString() ;
