@@ -260,6 +260,7 @@ public class ParamsTests
             When<frmDataIO>(f =>
             {
                 Find<RadioButton>(f, "radioButton2").Checked = true; // the export list's tables, empty yet
+                Find<Button>(f, "btnTodown").PerformClick(); // nothing to import yet
                 When<frmInputString>(i => i.AcceptButton.PerformClick());
                 Find<Button>(f, "btnToup").PerformClick();
                 FileName(file);

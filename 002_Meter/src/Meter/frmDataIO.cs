@@ -704,7 +704,8 @@ namespace Meter
 
         private void btnTodown_Click(object sender, System.EventArgs e)
         {
-            onetodown(dataGrid2.CurrentRowIndex);
+            if (dataGrid2.CurrentRowIndex >= 0 && dataGrid2.CurrentRowIndex < outTableView.Count)
+                onetodown(dataGrid2.CurrentRowIndex);
         }
 
         private void onetodown(int rowindex)
@@ -1016,7 +1017,7 @@ namespace Meter
 
         private void button1_Click(object sender, System.EventArgs e)
         {
-			if(frmData.showMessage(this,"您真的删除吗?   ","小    心!              ")==true)
+			if(dataGrid2.CurrentRowIndex >= 0 && dataGrid2.CurrentRowIndex < outTableView.Count && frmData.showMessage(this,"您真的删除吗?   ","小    心!              ")==true)
 			{
                 string thisid2 = Convert.ToString(outTableView[dataGrid2.CurrentRowIndex]["controller_type"]);
                 frmdata.deletedata(outDataSet,thisid2);
