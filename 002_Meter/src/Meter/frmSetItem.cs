@@ -397,6 +397,7 @@ namespace Meter
                 }
 
                 dr["controller_type"]=this.controller_type;//控制器类型
+                dr.EndEdit();
             }
         }
 
