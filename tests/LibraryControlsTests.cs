@@ -45,7 +45,7 @@ public class LibraryControlsTests : IDisposable
 		for (int i = 0; i < types.Length; i++)
 		{
 			Add(ds.dtMeter, "controller_type", "T1", "cMeterId", "M" + i, "cMeterType", types[i], "cValue", "V" + i);
-			Adr(ds, "V" + i, "MONITOR", 32 + i, "dMax", 5000m, "dMin", 0m, "cType", "P2");
+			Adr(ds, "V" + i, "MONITOR", 32 + i, "dMax", 0m, "dMin", 0m, "cType", "P2"); // dMax 0: no upper limit
 		}
 		Add(ds.dtMeter, "controller_type", "T1", "cMeterId", "M5", "cMeterType", "Alarm", "cAlarm1", "A1", "cAlarm2", "A2");
 		Adr(ds, "A1", "MONITOR", 40, "cType", "P2");

@@ -552,6 +552,10 @@ namespace Meter
 							{
 								ldMax = Convert.ToDecimal(oDr["dMax"]);
 							}
+							else
+							{
+								ldMax = (decimal)iMaxDefine;
+							}
 						}
 						else
 						{
@@ -572,6 +576,10 @@ namespace Meter
 							if( Convert.ToDecimal(oDr["dInvalidation"])!=(decimal)iMinDefine)
 							{
 								ldInval = Convert.ToDecimal(oDr["dInvalidation"]);
+							}
+							else
+							{
+								ldInval = (decimal)iMaxDefine;
 							}
 						}
 						else
@@ -909,7 +917,13 @@ namespace Meter
 
 			dlg.ShowDialog();
 			if(dlg.DialogResult==DialogResult.OK)
+			{
+				numericUpDown1.Value = dlg.numericUpDown1.Value;
+				numericUpDown2.Value = dlg.numericUpDown2.Value;
+				numericUpDown3.Value = dlg.numericUpDown3.Value;
+				numericUpDown4.Value = dlg.numericUpDown4.Value;
 				oMeter1.Refresh();
+			}
 		}
 	}
 }
