@@ -1483,7 +1483,7 @@ namespace Meter
             {
                 ev.HasMorePages = false;
                 ev.PageSettings.Landscape = true;
-                currentPage = 0;
+                currentPage = frmdata.bPrintFormPage ? 0 : 1;
             }
 		}
 
