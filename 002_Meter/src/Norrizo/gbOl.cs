@@ -367,6 +367,10 @@ namespace Meter
 								decimal ln = Convert.ToDecimal(lcrow["dMax"]);
 								ldMax = ln;
 							}
+							else{
+								decimal ln = ldCode1;
+								ldMax = ln;
+							}
 						}
 						else{
 							decimal ln = ldCode1;
@@ -385,6 +389,10 @@ namespace Meter
 						if (lcrow["dInvalidation"] != System.DBNull.Value){
 							if (Convert.ToDecimal(lcrow["dInvalidation"])!=ldCode){
 								decimal ln = Convert.ToDecimal(lcrow["dInvalidation"]);
+								ldInval = ln;
+							}
+							else{
+								decimal ln = ldCode1;
 								ldInval = ln;
 							}
 						}
@@ -582,6 +590,8 @@ namespace Meter
 			frm.numericUpDown4.ForeColor = numericUpDown4.ForeColor;
 			frm.ShowDialog();
 			if (frm.DialogResult == DialogResult.OK){
+				numericUpDown3.Value = frm.numericUpDown3.Value;
+				numericUpDown4.Value = frm.numericUpDown4.Value;
 				oMeter1.Refresh();
 			}
 		}
