@@ -2092,8 +2092,8 @@ namespace Meter
 							if (dr["iAdress"] != System.DBNull.Value && dr["dValue"] != System.DBNull.Value) {
 								decimal dtmpa = Convert.ToDecimal(dr["dValue"]);
 								lcfilter = cfilter +  " AND cCodeS ='" + lccode + "'"
-								+ " AND dValueMin<=" + dtmpa
-								+ " AND dValueMax>=" + dtmpa;
+								+ " AND dValueMin<=" + dtmpa.ToString(CultureInfo.InvariantCulture)
+								+ " AND dValueMax>=" + dtmpa.ToString(CultureInfo.InvariantCulture);
 								sortKey = "cCodeS,dValueMin";
 								DataView dview1;
 								dview1 = new DataView (dssys.dtDynamic, lcfilter, sortKey, DataViewRowState.CurrentRows);
