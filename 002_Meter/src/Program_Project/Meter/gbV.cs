@@ -206,6 +206,10 @@ namespace Meter
                                 decimal cMax = Convert.ToDecimal(tr["dMax"]);
                                 ldMax = cMax;
                             }
+                            else
+                            {
+                                ldMax = (decimal)i99999;
+                            }
                         }
                         else
                         {
@@ -228,6 +232,10 @@ namespace Meter
                             {
                                 decimal cInval = Convert.ToDecimal(tr["dInvalidation"]);
                                 ldInval = cInval;
+                            }
+                            else
+                            {
+                                ldInval = (decimal)i99999;
                             }
                         }
                         else
