@@ -430,6 +430,10 @@ namespace Meter
                                 decimal ldMax = Convert.ToDecimal(drow["dMax"]);
                                 this.ldMax = ldMax;
                             }
+                            else
+                            {
+                                this.ldMax = invalidvalue;
+                            }
                         }
                         else
                         {
@@ -456,6 +460,10 @@ namespace Meter
                             {
                                 decimal ldinval = Convert.ToDecimal(drow["dInvalidation"]);
                                 this.ldInval = ldinval;
+                            }
+                            else
+                            {
+                                this.ldInval = invalidvalue;
                             }
                         }
                         else
@@ -682,6 +690,8 @@ namespace Meter
             csop1.ShowDialog();
             if (csop1.DialogResult.Equals(DialogResult.OK))
             {
+                numericUpDown3.Value = csop1.numericUpDown3.Value;
+                numericUpDown4.Value = csop1.numericUpDown4.Value;
                 oMeter1.Refresh();
             }
 
