@@ -6,6 +6,7 @@ using System.Timers;
 using System.Threading;
 using System.Linq.Expressions;
 using System.Net.Sockets;
+using System.Globalization;
 
 namespace Meter
 {
@@ -524,7 +525,7 @@ namespace Meter
 
                     // Get sample time as a double!
                     respond_string = receive_rtgom_response();
-                    double sample_time_ms = Convert.ToDouble(respond_string);
+                    double sample_time_ms = Convert.ToDouble(respond_string, CultureInfo.InvariantCulture);
 
                     // Create return result as num_packets X 2 array
                     double[][] result = new double[num_packets][];
@@ -539,7 +540,7 @@ namespace Meter
 
                         // convert the string to a number
                         result[i][0] = sample_time_ms * i;
-                        result[i][1] = Convert.ToDouble(split_result[1]);
+                        result[i][1] = Convert.ToDouble(split_result[1], CultureInfo.InvariantCulture);
 
                     }
                     getlogdata_results = result;
@@ -570,7 +571,7 @@ namespace Meter
                 // Perform the conversion
                 try
                 {
-                    result_val = Convert.ToDouble(response);
+                    result_val = Convert.ToDouble(response, CultureInfo.InvariantCulture);
                     value_returned = true;
                 }
                 catch (Exception ex)
