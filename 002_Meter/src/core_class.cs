@@ -213,8 +213,10 @@ namespace Meter
 			}
 			else
 			{
-				if ((int)val == -500)
+				if ((int)val == -500 || (int)val == -502)
 				{
+					if ((int)val == -500)
+						_s = "Set Factor";
 					if ((int)val == -502)
 						_s = "Saturated";
 				}
@@ -245,6 +247,7 @@ namespace Meter
 				dv = getod(rtg, sig_figs, ref new_val);
 
 			if (dv == "Error") glb.set_comm_error(true);
+			bool good_reading = dv != "Error" && dv != "Saturated" && dv != "Set Factor" && dv != "Set 100%!" && dv != "None";
 
 			if (mode == monitor_modes_class.NORMAL_MODE || mode==monitor_modes_class.PEAK_MODE)
 			{
@@ -256,7 +259,7 @@ namespace Meter
 			}
 			else if (mode == monitor_modes_class.INTEGRATE_MODE)
 			{
-				glb.increment_integral(new_val);
+				if (good_reading) glb.increment_integral(new_val);
 				glb.set_last_display_value(glb.get_integral());
 				string s = get_formated_number(glb.get_integral(), use_scientific_notation, sig_figs);
 				if (!glb.get_display_hold())
@@ -267,7 +270,7 @@ namespace Meter
 			}
 			else if (mode == monitor_modes_class.MIN_MODE)
 			{
-				glb.check_for_min(new_val);
+				if (good_reading) glb.check_for_min(new_val);
 				glb.set_last_display_value(glb.get_min_value());
 				string s = null;
 				if (display_type == display_type_class.LIGHT_LEVEL)
@@ -291,7 +294,7 @@ namespace Meter
 			}
 			else if (mode == monitor_modes_class.MAX_MODE)
 			{
-				glb.check_for_max(new_val);
+				if (good_reading) glb.check_for_max(new_val);
 				glb.set_last_display_value(glb.get_max_value());
 				string s = null;
 				if (display_type == display_type_class.LIGHT_LEVEL)
