@@ -389,12 +389,12 @@ namespace Meter
         {
             if ((e.Button & System.Windows.Forms.MouseButtons.Left) != 0)
             {
-                if (button1.Location.Y + e.Y >= (this.Location.Y + 10) && button1.Location.Y + e.Y <= (this.Location.Y + 145))
+                if (button1.Location.Y + e.Y >= 10 && button1.Location.Y + e.Y <= 145)
                 {
-                    int liTem = button1.Location.Y - this.Location.Y;
+                    int liTem = button1.Location.Y;
                     int liValue = e.Y + liTem;
                     Decimal ldValue = System.Convert.ToDecimal(145 - liValue);
-                    numericUpDown1.Value = ldValue;
+                    numericUpDown1.Value = Math.Max(numericUpDown1.Minimum, Math.Min(numericUpDown1.Maximum, ldValue));
                     this.Refresh();
                 }
             }
@@ -404,12 +404,12 @@ namespace Meter
         {
             if ((e.Button & System.Windows.Forms.MouseButtons.Left) != 0)
             {
-                if (button2.Location.Y + e.Y >= (this.Location.Y + 10) && button2.Location.Y + e.Y <= (this.Location.Y + 145))
+                if (button2.Location.Y + e.Y >= 10 && button2.Location.Y + e.Y <= 145)
                 {
-                    int liTem = button2.Location.Y - this.Location.Y;
+                    int liTem = button2.Location.Y;
                     int liValue = e.Y + liTem;
                     Decimal ldValue = System.Convert.ToDecimal(145 - liValue);
-                    numericUpDown2.Value = ldValue;
+                    numericUpDown2.Value = Math.Max(numericUpDown2.Minimum, Math.Min(numericUpDown2.Maximum, ldValue));
                     this.Refresh();
                 }
             }
@@ -479,6 +479,10 @@ namespace Meter
                             {
                                 ldMax = System.Convert.ToDecimal(drdata["dMax"]);
                             }
+                            else
+                            {
+                                ldMax = liMax;
+                            }
                         }
                         else
                         {
@@ -497,6 +501,10 @@ namespace Meter
                             if (System.Convert.ToDecimal(drdata["dInvalidation"]) != liDec)
                             {
                                 ldInval = System.Convert.ToDecimal(drdata["dInvalidation"]);
+                            }
+                            else
+                            {
+                                ldInval = liMax;
                             }
                         }
                         else
@@ -718,6 +726,8 @@ namespace Meter
             frmForm.ShowDialog();
             if (frmForm.DialogResult == DialogResult.OK)
             {
+                this.numericUpDown1.Value = frmForm.numericUpDown1.Value;
+                this.numericUpDown2.Value = frmForm.numericUpDown2.Value;
                 oMeter1.Refresh();
             }
         }
