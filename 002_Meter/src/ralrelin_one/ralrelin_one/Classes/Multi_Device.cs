@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 //---------------------------------------------------------------------------------------------------------
 // "Multi_Device" class, provides methods that communicate with multiple RTGOM units.
@@ -178,7 +179,7 @@ namespace Meter
 						}
 						else {
 							try { 
-								return_value = Convert.ToDouble (temp_str);
+								return_value = Convert.ToDouble (temp_str, CultureInfo.InvariantCulture);
 							}
 							catch {;}
 						}
@@ -200,7 +201,7 @@ namespace Meter
 						if (device_active [i]) {
 							double return_value = 0;
 							try {
-								return_value = Convert.ToDouble (temp_str);
+								return_value = Convert.ToDouble (temp_str, CultureInfo.InvariantCulture);
 							}
 							catch {;}
 							temp.Add (return_value);
@@ -208,6 +209,9 @@ namespace Meter
 						else {
 							temp.Add (0);
 						}
+					}
+					else {
+						temp.Add (0);
 					}
 				}
 			}
@@ -261,6 +265,9 @@ namespace Meter
 						else {
 							temp.Add ("Error");
 						}
+					}
+					else {
+						temp.Add ("Error");
 					}
 				}
 			}
