@@ -20,12 +20,12 @@ namespace OneAppTests
 		public readonly string Home = Path.Combine(Path.GetTempPath(), "oneapp-" + Guid.NewGuid().ToString("N"));
 		readonly Process p;
 
-		public App(string devices = "127.0.0.1,2001\n")
+		public App(string devices = "127.0.0.1,2001\n", string config = "Discovery Type,3\n")
 		{
 			meter.Start();
 			Directory.CreateDirectory(Inventory);
 			File.WriteAllText(Path.Combine(Inventory, "wireless device list.csv"), devices);
-			File.WriteAllText(Path.Combine(Inventory, "OneApp_config.txt"), "Discovery Type,3\n");
+			File.WriteAllText(Path.Combine(Inventory, "OneApp_config.txt"), config);
 			var si = new ProcessStartInfo("mono", "\"" + typeof(Meter.MainWindowController).Assembly.Location + "\"")
 			{ UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
 			si.EnvironmentVariables["HOME"] = Home;
@@ -203,7 +203,7 @@ namespace OneAppTests
 		[Fact]
 		public void Settings_change_the_meter_and_save_and_restore_the_config()
 		{
-			using var app = new App();
+			using var app = new App(config: "Discovery Type,3\nY-Axis Maximum,1000\n");
 			app.Do("MainWindow settings_button:",
 				"SettingsWindow settings_auto_ranging_outlet = 1", "SettingsWindow settings_rf_outlet = 1", "SettingsWindow settings_auto_ranging_action:",
 				"SettingsWindow settings_sample_time_outlet = 6", "SettingsWindow settings_sample_time_action:",
@@ -224,6 +224,7 @@ namespace OneAppTests
 			string saved = File.ReadAllText(config);
 			Assert.Contains("Sample Time(ms),1000" + Environment.NewLine + "Feedback Resistor Number,2" + Environment.NewLine + "Factor Number,2", saved);
 			Assert.Contains("Discovery Type,3", saved);
+			Assert.Contains("Y-Axis Maximum,1000.000000", saved);
 			app.Do("SettingsWindow restore_defaults_action:");
 			string restored = File.ReadAllText(config);
 			Assert.Contains("Sample Time(ms),0" + Environment.NewLine + "Feedback Resistor Number,0" + Environment.NewLine + "Factor Number,1", restored);

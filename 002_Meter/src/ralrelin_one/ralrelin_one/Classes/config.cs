@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 //---------------------------------------------------------------------------------------------------------
@@ -274,6 +275,7 @@ namespace Meter {
 				if (g.get_discovery_type () == globals_class.DISCOVERY_ALL)		g.set_transport_type (globals_class.USB_INTERFACE);
 				if (g.get_discovery_type () == globals_class.DISCOVERY_1_USB)	g.set_transport_type (globals_class.USB_INTERFACE);
 				if (g.get_discovery_type () == globals_class.DISCOVERY_ALL_ETH)	g.set_transport_type (globals_class.ETH_INTERFACE);
+				if (g.get_discovery_type () == globals_class.DISCOVERY_1_ETH)	g.set_transport_type (globals_class.ETH_INTERFACE);
 			}
 			// ----------------------------------------------
 			if (split_str [0].Equals ("Recording Mode")) {
@@ -321,7 +323,7 @@ namespace Meter {
 				double results = 0;
 
 				try {
-					results = Convert.ToDouble (split_str [1]);
+					results = Convert.ToDouble (split_str [1], CultureInfo.InvariantCulture);
 				}
 				catch {;}
 
@@ -332,7 +334,7 @@ namespace Meter {
 				double results = 10;
 
 				try {
-					results = Convert.ToDouble (split_str [1]);
+					results = Convert.ToDouble (split_str [1], CultureInfo.InvariantCulture);
 				}
 				catch {;}
 
@@ -385,8 +387,8 @@ namespace Meter {
 					inFile.WriteLine ("Y-Axis Manual,1");
 				else
 					inFile.WriteLine ("Y-Axis Manual,0");
-				inFile.WriteLine ("Y-Axis Minimum," + string.Format ("{0:N6}", g.get_y_axis_minimum ()));
-				inFile.WriteLine ("Y-Axis Maximum," + string.Format ("{0:N6}", g.get_y_axis_maximum ()));
+				inFile.WriteLine ("Y-Axis Minimum," + string.Format (CultureInfo.InvariantCulture, "{0:F6}", g.get_y_axis_minimum ()));
+				inFile.WriteLine ("Y-Axis Maximum," + string.Format (CultureInfo.InvariantCulture, "{0:F6}", g.get_y_axis_maximum ()));
 
 				inFile.Close ();
 			}
