@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 
 //---------------------------------------------------------------------------------------------------------
 // "recording", provides functions to write to data files.
@@ -79,10 +80,10 @@ namespace Meter {
 			try {
 				inFile = new System.IO.StreamWriter(g.get_recording_file_name (), true);
 
-				val		= String.Format(value.ToString("G7"));
-				min_val	= String.Format(min.ToString("G7"));
-				max_val	= String.Format(max.ToString("G7"));
-				avg_val	= String.Format(avg.ToString("G7"));
+				val		= String.Format(value.ToString("G7", CultureInfo.InvariantCulture));
+				min_val	= String.Format(min.ToString("G7", CultureInfo.InvariantCulture));
+				max_val	= String.Format(max.ToString("G7", CultureInfo.InvariantCulture));
+				avg_val	= String.Format(avg.ToString("G7", CultureInfo.InvariantCulture));
 
 				save_str = DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss.fff") + "," + val + "," + min_val + "," + max_val + "," + avg_val;
 				inFile.WriteLine (save_str);
