@@ -67,9 +67,9 @@ public class TempDataFolder : IDisposable
     {
         Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ctl" + Guid.NewGuid().ToString("N"));
         string shipped = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(System.IO.Path.Combine(shipped, "001_Controller/data")))
+        while (!Directory.Exists(System.IO.Path.Combine(shipped, "Controller/data")))
             shipped = System.IO.Path.GetDirectoryName(shipped.TrimEnd('/'));
-        shipped = System.IO.Path.Combine(shipped, "001_Controller/data");
+        shipped = System.IO.Path.Combine(shipped, "Controller/data");
         Directory.CreateDirectory(System.IO.Path.Combine(Path, "data"));
         Directory.CreateDirectory(System.IO.Path.Combine(Path, "Language"));
         foreach (string f in Directory.GetFiles(shipped))

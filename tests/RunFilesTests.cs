@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// frmData on a copy of the Controller's shipped data folder (001_Controller/data), with the Language
+	/// frmData on a copy of the Controller's shipped data folder (Controller/data), with the Language
 	/// folder the build makes beside Controller.exe; the ini calls go through stubs/kernel32 (libkernel32.so).
 	/// </summary>
 	[Collection("CurrentDirectory")]
@@ -19,11 +19,11 @@ namespace Tests
 		public RunFilesTests()
 		{
 			string lcdata = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(lcdata, "001_Controller/data/setupdata.xml")))
+			while (!File.Exists(Path.Combine(lcdata, "Controller/data/setupdata.xml")))
 				lcdata = Path.GetDirectoryName(lcdata.TrimEnd('/'));
 			Directory.CreateDirectory(Path.Combine(gcDir, "data"));
 			Directory.CreateDirectory(Path.Combine(gcDir, "Language"));
-			foreach (string f in Directory.GetFiles(Path.Combine(lcdata, "001_Controller/data")))
+			foreach (string f in Directory.GetFiles(Path.Combine(lcdata, "Controller/data")))
 				File.Copy(f, Path.Combine(gcDir, "data", Path.GetFileName(f)));
 			Directory.SetCurrentDirectory(gcDir);
 		}

@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Mac's AppKit namespace: the application, windows, window controllers and
-// controls that OneApp (002_Meter/src) uses, and no more. There are no nib files: a window
+// controls that OneApp (Meter/OneApp) uses, and no more. There are no nib files: a window
 // controller made with a nib name creates the window class [Register]ed under that name and one
 // control per [Outlet] property. The main loop runs queued work and lines read on standard input:
 //   <Window> <selector>:          invoke that window controller's [Action], e.g. "MainWindow zero_button:"

@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Mac's Foundation namespace (NSObject, NSCoder, NSNotification and the
-// Register/Export/Outlet/Action attributes), only the members OneApp (002_Meter/src) uses.
+// Register/Export/Outlet/Action attributes), only the members OneApp (Meter/OneApp) uses.
 // BeginInvokeOnMainThread queues the work on the main loop of stubs/AppKit/AppKit.cs.
 using System;
 

@@ -1,4 +1,4 @@
-// Stand-in for an RTG-OM light meter on UDP ("Wi-Fi"), the device OneApp (002_Meter/src) talks to.
+// Stand-in for an RTG-OM light meter on UDP ("Wi-Fi"), the device OneApp (Meter/OneApp) talks to.
 // Requests arrive on 127.0.0.1:2000 (OneApp sends long commands in two datagrams: the first
 // character, then the rest and "\r"); each reply line ("...\r\n") goes to the sender's IP at the
 // reply port from OneApp's device list. The readings come from a simulated light falling on a

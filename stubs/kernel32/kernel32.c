@@ -3,7 +3,7 @@
  * GetPrivateProfileString, WritePrivateProfileString, WritePrivateProfileSection,
  * as declared by Meter.frmData ([DllImport("kernel32")], ANSI strings = UTF-8 char* in Mono).
  * Plain ini files: [section] lines, key=value lines; sections and keys match case-insensitively.
- * Built by 002_Meter/Meter.csproj into libkernel32.so beside the assemblies.
+ * Built by Meter/Meter.csproj into libkernel32.so beside the assemblies.
  */
 #include <stdio.h>
 #include <stdlib.h>
