@@ -121,11 +121,3 @@ namespace elvalia
 
     }
 }
-
-class AppFunctionClassThing
-{
-    public static void MyAppMainFunction()
-    {
-        Application.Run(new elvalia.Form1());
-    }
-}

@@ -1,8 +1,10 @@
+using System.Windows.Forms;
+
 static class Program
 {
     [System.STAThread]
     static void Main()
     {
-        AppFunctionClassThing.MyAppMainFunction();
+        Application.Run(new elvalia.Form1());
     }
 }
