@@ -364,41 +364,33 @@ namespace Meter
 					case 0:
 						if (lcrow["dMax"] != System.DBNull.Value){
 							if (Convert.ToDecimal(lcrow["dMax"])!=ldCode){
-								decimal ln = Convert.ToDecimal(lcrow["dMax"]);
-								ldMax = ln;
+								ldMax = Convert.ToDecimal(lcrow["dMax"]);
 							}
 							else{
-								decimal ln = ldCode1;
-								ldMax = ln;
+								ldMax = ldCode1;
 							}
 						}
 						else{
-							decimal ln = ldCode1;
-							ldMax = ln;
+							ldMax = ldCode1;
 						}
 
 						if (lcrow["dMin"] != System.DBNull.Value){
-							decimal ln = Convert.ToDecimal(lcrow["dMin"]);
-							ldMin = ln;
+							ldMin = Convert.ToDecimal(lcrow["dMin"]);
 						}
 						else{
-							decimal ln = ldCode;
-							ldMin = ln;
+							ldMin = ldCode;
 						}
 
 						if (lcrow["dInvalidation"] != System.DBNull.Value){
 							if (Convert.ToDecimal(lcrow["dInvalidation"])!=ldCode){
-								decimal ln = Convert.ToDecimal(lcrow["dInvalidation"]);
-								ldInval = ln;
+								ldInval = Convert.ToDecimal(lcrow["dInvalidation"]);
 							}
 							else{
-								decimal ln = ldCode1;
-								ldInval = ln;
+								ldInval = ldCode1;
 							}
 						}
 						else{
-							decimal ln = ldCode1;
-							ldInval = ln;
+							ldInval = ldCode1;
 						}
 						if (lcrow["iPoint"] != System.DBNull.Value){
 							liDecimalPlaces = Convert.ToInt32(lcrow["iPoint"]);
@@ -409,19 +401,16 @@ namespace Meter
 						lcGbLabel3 = frmdata.menulanguage.getTypeText("dtAdr_"+ lcCode);
 						if (lcrow["dMax"] != System.DBNull.Value){
 							if (Convert.ToDecimal(lcrow["dMax"])!=ldCode){
-								decimal ln = Convert.ToDecimal(lcrow["dMax"]);
-								numericUpDown3.Maximum = ln;
+								numericUpDown3.Maximum = Convert.ToDecimal(lcrow["dMax"]);
 							}
 						}
 						if (lcrow["dMin"] != System.DBNull.Value){
-							decimal ln = Convert.ToDecimal(lcrow["dMin"]);
-							numericUpDown3.Minimum = ln;
+							numericUpDown3.Minimum = Convert.ToDecimal(lcrow["dMin"]);
 						}
 						if (lcrow["iPoint"] != System.DBNull.Value){
 							int ln = Convert.ToInt32(lcrow["iPoint"]);
 							numericUpDown3.DecimalPlaces = ln;
-							decimal ld = (decimal)(1.0 / (Math.Pow(10, ln)));
-							numericUpDown3.Increment = ld;
+							numericUpDown3.Increment = (decimal)(1.0 / (Math.Pow(10, ln)));
 						}
 
 						break;
@@ -429,19 +418,16 @@ namespace Meter
 						lcGbLabel4 = frmdata.menulanguage.getTypeText("dtAdr_"+ lcCode);
 						if (lcrow["dMax"] != System.DBNull.Value){
 							if (Convert.ToDecimal(lcrow["dMax"])!=ldCode){
-								decimal ln = Convert.ToDecimal(lcrow["dMax"]);
-								numericUpDown4.Maximum = ln;
+								numericUpDown4.Maximum = Convert.ToDecimal(lcrow["dMax"]);
 							}
 						}
 						if (lcrow["dMin"] != System.DBNull.Value){
-							decimal ln = Convert.ToDecimal(lcrow["dMin"]);
-							numericUpDown4.Minimum = ln;
+							numericUpDown4.Minimum = Convert.ToDecimal(lcrow["dMin"]);
 						}
 						if (lcrow["iPoint"] != System.DBNull.Value){
 							int ln = Convert.ToInt32(lcrow["iPoint"]);
 							numericUpDown4.DecimalPlaces = ln;
-							decimal ld = (decimal)(1.0 / (Math.Pow(10, ln)));
-							numericUpDown4.Increment = ld;
+							numericUpDown4.Increment = (decimal)(1.0 / (Math.Pow(10, ln)));
 						}
 						break;
 

@@ -346,8 +346,7 @@ namespace Meter
                 {
                     if (Convert.ToDecimal(drow["dMaxLc"]) != li)
                     {
-                        decimal ldMaxLc = Convert.ToDecimal(drow["dMaxLc"]);
-                        oMeter1.MaxLc = ldMaxLc;
+                        oMeter1.MaxLc = Convert.ToDecimal(drow["dMaxLc"]);
                     }
                 }
 
@@ -355,8 +354,7 @@ namespace Meter
                 {
                     if (Convert.ToDecimal(drow["dMinLc"]) != li)
                     {
-                        decimal ldMinLc = Convert.ToDecimal(drow["dMinLc"]);
-                        oMeter1.MinLc = ldMinLc;
+                        oMeter1.MinLc = Convert.ToDecimal(drow["dMinLc"]);
                     }
                 }
 
@@ -427,8 +425,7 @@ namespace Meter
                         {
                             if (Convert.ToDecimal(drow["dMax"]) != effectivevalue)
                             {
-                                decimal ldMax = Convert.ToDecimal(drow["dMax"]);
-                                this.ldMax = ldMax;
+                                this.ldMax = Convert.ToDecimal(drow["dMax"]);
                             }
                             else
                             {
@@ -437,20 +434,17 @@ namespace Meter
                         }
                         else
                         {
-                            decimal ldMax = invalidvalue;
-                            this.ldMax = ldMax;
+                            this.ldMax = invalidvalue;
                         }
 
                         // 最小值限定
                         if (drow["dMin"] != DBNull.Value)
                         {
-                            decimal ldMin = Convert.ToDecimal(drow["dMin"]);
-                            this.ldMin = ldMin;
+                            this.ldMin = Convert.ToDecimal(drow["dMin"]);
                         }
                         else
                         {
-                            decimal ldMin = effectivevalue;
-                            this.ldMin = ldMin;
+                            this.ldMin = effectivevalue;
                         }
 
                         // 非值
@@ -458,8 +452,7 @@ namespace Meter
                         {
                             if (Convert.ToDecimal(drow["dInvalidation"]) != effectivevalue)
                             {
-                                decimal ldinval = Convert.ToDecimal(drow["dInvalidation"]);
-                                this.ldInval = ldinval;
+                                this.ldInval = Convert.ToDecimal(drow["dInvalidation"]);
                             }
                             else
                             {
@@ -468,8 +461,7 @@ namespace Meter
                         }
                         else
                         {
-                            decimal ldInval = invalidvalue;
-                            this.ldInval = ldInval;
+                            this.ldInval = invalidvalue;
                         }
                         if (drow["iPoint"] != DBNull.Value)
                         {
@@ -485,21 +477,18 @@ namespace Meter
                         {
                             if (Convert.ToDecimal(drow["dMax"]) != effectivevalue)
                             {
-                                decimal ld = Convert.ToDecimal(drow["dMax"]);
-                                numericUpDown3.Maximum = ld;
+                                numericUpDown3.Maximum = Convert.ToDecimal(drow["dMax"]);
                             }
                         }
                         if (drow["dMin"] != DBNull.Value)
                         {
-                            decimal ld = Convert.ToDecimal(drow["dMin"]);
-                            numericUpDown3.Minimum = ld;
+                            numericUpDown3.Minimum = Convert.ToDecimal(drow["dMin"]);
                         }
                         if (drow["iPoint"] != DBNull.Value)
                         {
                             int li = Convert.ToInt32(drow["iPoint"]);
                             numericUpDown3.DecimalPlaces = li;
-                            decimal ld = (decimal)(1 / Math.Pow(10, li));
-                            numericUpDown3.Increment = ld;
+                            numericUpDown3.Increment = (decimal)(1 / Math.Pow(10, li));
                         }
 
                         break;
@@ -510,21 +499,18 @@ namespace Meter
                         {
                             if (Convert.ToDecimal(drow["dMax"]) != effectivevalue)
                             {
-                                decimal ld = Convert.ToDecimal(drow["dMax"]);
-                                numericUpDown4.Maximum = ld;
+                                numericUpDown4.Maximum = Convert.ToDecimal(drow["dMax"]);
                             }
                         }
                         if (drow["dMin"] != DBNull.Value)
                         {
-                            decimal ld = Convert.ToDecimal(drow["dMin"]);
-                            numericUpDown4.Minimum = ld;
+                            numericUpDown4.Minimum = Convert.ToDecimal(drow["dMin"]);
                         }
                         if (drow["iPoint"] != DBNull.Value)
                         {
                             int li = Convert.ToInt32(drow["iPoint"]);
                             numericUpDown4.DecimalPlaces = li;
-                            decimal ld = (decimal)(1 / Math.Pow(10, li));
-                            numericUpDown4.Increment = ld;
+                            numericUpDown4.Increment = (decimal)(1 / Math.Pow(10, li));
                         }
 
                         break;

@@ -534,8 +534,7 @@ namespace Meter
                         {
                             int li_decplaces = System.Convert.ToInt32(drdata["iPoint"]);
                             this.numericUpDown1.DecimalPlaces = li_decplaces;
-                            Decimal ldAdd = System.Convert.ToDecimal(1 / Math.Pow(10, li_decplaces));
-                            this.numericUpDown1.Increment = ldAdd;
+                            this.numericUpDown1.Increment = System.Convert.ToDecimal(1 / Math.Pow(10, li_decplaces));
                         }
                         break;
                     case 2://报警2
@@ -556,8 +555,7 @@ namespace Meter
 
                             int li_decplaces = System.Convert.ToInt32(drdata["iPoint"]);
                             this.numericUpDown2.DecimalPlaces = li_decplaces;
-                            Decimal ldAdd = System.Convert.ToDecimal(1 / Math.Pow(10, li_decplaces));
-                            this.numericUpDown2.Increment = ldAdd;
+                            this.numericUpDown2.Increment = System.Convert.ToDecimal(1 / Math.Pow(10, li_decplaces));
                         }
                         break;
                 }

@@ -148,10 +148,9 @@ namespace Meter
                 }
                 if (tr["dMaxLc"] != DBNull.Value)
                 {
-                    if (Convert.ToDecimal(tr["dMaxLc"]) != (decimal)i)
+                    if (Convert.ToDecimal(tr["dMaxLc"]) != i)
                     {
-                        decimal cMax = Convert.ToDecimal(tr["dMaxLc"]);
-                        oMeter1.MaxLc = cMax;
+                        oMeter1.MaxLc = Convert.ToDecimal(tr["dMaxLc"]);
                     }
                 }
                 if (tr["cValue"] != null)
@@ -201,93 +200,81 @@ namespace Meter
                         }
                         if (tr["dMax"] != DBNull.Value)
                         {
-                            if (Convert.ToDecimal(tr["dMax"]) != (decimal)i)
+                            if (Convert.ToDecimal(tr["dMax"]) != i)
                             {
-                                decimal cMax = Convert.ToDecimal(tr["dMax"]);
-                                ldMax = cMax;
+                                ldMax = Convert.ToDecimal(tr["dMax"]);
                             }
                             else
                             {
-                                ldMax = (decimal)i99999;
+                                ldMax = i99999;
                             }
                         }
                         else
                         {
-                            decimal cMax = (decimal)i99999;
-                            ldMax = cMax;
+                            ldMax = i99999;
                         }
                         if (tr["dMin"] != DBNull.Value)
                         {
-                            decimal cMin = Convert.ToDecimal(tr["dMin"]);
-                            ldMin = cMin;
+                            ldMin = Convert.ToDecimal(tr["dMin"]);
                         }
                         else
                         {
-                            decimal cMin = (decimal)i;
-                            ldMin = cMin;
+                            ldMin = i;
                         }
                         if (tr["dInvalidation"] != DBNull.Value)
                         {
-                            if (Convert.ToDecimal(tr["dInvalidation"]) != (decimal)i)
+                            if (Convert.ToDecimal(tr["dInvalidation"]) != i)
                             {
-                                decimal cInval = Convert.ToDecimal(tr["dInvalidation"]);
-                                ldInval = cInval;
+                                ldInval = Convert.ToDecimal(tr["dInvalidation"]);
                             }
                             else
                             {
-                                ldInval = (decimal)i99999;
+                                ldInval = i99999;
                             }
                         }
                         else
                         {
-                            decimal cInval = (decimal)i99999;
-                            ldInval = cInval;
+                            ldInval = i99999;
                         }
                         break;
                     case 1:
                         lcGbLabel1 = frmdata.menulanguage.getTypeText("dtAdr_" + lcCode);
                         if (tr["dMax"] != DBNull.Value)
                         {
-                            if (Convert.ToDecimal(tr["dMax"]) != (decimal)i)
+                            if (Convert.ToDecimal(tr["dMax"]) != i)
                             {
-                                decimal number = Convert.ToDecimal(tr["dMax"]);
-                                numericUpDown1.Maximum = number;
+                                numericUpDown1.Maximum = Convert.ToDecimal(tr["dMax"]);
                             }
                         }
                         if (tr["dMin"] != DBNull.Value)
                         {
-                            decimal number = Convert.ToDecimal(tr["dMin"]);
-                            numericUpDown1.Minimum = number;
+                            numericUpDown1.Minimum = Convert.ToDecimal(tr["dMin"]);
                         }
                         if (tr["iPoint"] != DBNull.Value)
                         {
                             int dp = Convert.ToInt32(tr["iPoint"]);
                             numericUpDown1.DecimalPlaces = dp;
-                            decimal dStep = (decimal)(1 / Math.Pow(10, dp));
-                            numericUpDown1.Increment = dStep;
+                            numericUpDown1.Increment = (decimal)(1 / Math.Pow(10, dp));
                         }
                         break;
                     case 4:
                         lcGbLabel4 = frmdata.menulanguage.getTypeText("dtAdr_" + lcCode);
                         if (tr["dMax"] != DBNull.Value)
                         {
-                            if (Convert.ToDecimal(tr["dMax"]) != (decimal)i)
+                            if (Convert.ToDecimal(tr["dMax"]) != i)
                             {
-                                decimal number = Convert.ToDecimal(tr["dMax"]);
-                                numericUpDown4.Maximum = number;
+                                numericUpDown4.Maximum = Convert.ToDecimal(tr["dMax"]);
                             }
                         }
                         if (tr["dMin"] != DBNull.Value)
                         {
-                            decimal number = Convert.ToDecimal(tr["dMin"]);
-                            numericUpDown4.Minimum = number;
+                            numericUpDown4.Minimum = Convert.ToDecimal(tr["dMin"]);
                         }
                         if (tr["iPoint"] != DBNull.Value)
                         {
                             int dp = Convert.ToInt32(tr["iPoint"]);
                             numericUpDown4.DecimalPlaces = dp;
-                            decimal dStep = (decimal)(1 / Math.Pow(10, dp));
-                            numericUpDown4.Increment = dStep;
+                            numericUpDown4.Increment = (decimal)(1 / Math.Pow(10, dp));
                         }
                         break;
                 }

@@ -548,18 +548,18 @@ namespace Meter
 
 						if(oDr["dMax"]!=System.DBNull.Value)
 						{
-							if( Convert.ToDecimal(oDr["dMax"])!=(decimal)iMinDefine)
+							if( Convert.ToDecimal(oDr["dMax"])!=iMinDefine)
 							{
 								ldMax = Convert.ToDecimal(oDr["dMax"]);
 							}
 							else
 							{
-								ldMax = (decimal)iMaxDefine;
+								ldMax = iMaxDefine;
 							}
 						}
 						else
 						{
-							ldMax = (decimal)iMaxDefine;
+							ldMax = iMaxDefine;
 						}
 
 						if(oDr["dMin"]!=System.DBNull.Value)
@@ -568,23 +568,23 @@ namespace Meter
 						}
 						else
 						{
-							ldMin = (decimal)iMinDefine;
+							ldMin = iMinDefine;
 						}
 
 						if(oDr["dInvalidation"]!=System.DBNull.Value)
 						{
-							if( Convert.ToDecimal(oDr["dInvalidation"])!=(decimal)iMinDefine)
+							if( Convert.ToDecimal(oDr["dInvalidation"])!=iMinDefine)
 							{
 								ldInval = Convert.ToDecimal(oDr["dInvalidation"]);
 							}
 							else
 							{
-								ldInval = (decimal)iMaxDefine;
+								ldInval = iMaxDefine;
 							}
 						}
 						else
 						{
-							ldInval = (decimal)iMaxDefine;
+							ldInval = iMaxDefine;
 						}
 
 						if(oDr["iPoint"]!=System.DBNull.Value)
@@ -600,7 +600,7 @@ namespace Meter
 						lcBigLabel1=Text;
 						if(oDr["dMax"]!=System.DBNull.Value)
 						{
-							if( Convert.ToDecimal(oDr["dMax"])!=(decimal)iMinDefine)
+							if( Convert.ToDecimal(oDr["dMax"])!=iMinDefine)
 							{
 								numericUpDown1.Maximum =Convert.ToDecimal(oDr["dMax"]);
 							}
@@ -622,7 +622,7 @@ namespace Meter
 						lcGbLabel2=Text;
 						if(oDr["dMax"]!=System.DBNull.Value)
 						{
-							if( Convert.ToDecimal(oDr["dMax"])!=(decimal)iMinDefine)
+							if( Convert.ToDecimal(oDr["dMax"])!=iMinDefine)
 							{
 								numericUpDown2.Maximum =Convert.ToDecimal(oDr["dMax"]);
 							}
@@ -644,7 +644,7 @@ namespace Meter
 						lcGbLabel3=Text;
 						if(oDr["dMax"]!=System.DBNull.Value)
 						{
-							if( Convert.ToDecimal(oDr["dMax"])!=(decimal)iMinDefine)
+							if( Convert.ToDecimal(oDr["dMax"])!=iMinDefine)
 							{
 								numericUpDown3.Maximum =Convert.ToDecimal(oDr["dMax"]);
 							}
@@ -666,7 +666,7 @@ namespace Meter
 						lcGbLabel4=Text;
 						if(oDr["dMax"]!=System.DBNull.Value)
 						{
-							if( Convert.ToDecimal(oDr["dMax"])!=(decimal)iMinDefine)
+							if( Convert.ToDecimal(oDr["dMax"])!=iMinDefine)
 							{
 								numericUpDown4.Maximum =Convert.ToDecimal(oDr["dMax"]);
 							}
