@@ -693,8 +693,8 @@ namespace elvalia
 			this.cSetting = text4;
 			this.cSetting = text4 + "," + this.cStopBits;
 			this.intComPort = Convert.ToUInt16(this.cComPort);
-			bool flag2 = this.timer1.Enabled;
-			if (this.timer1.Enabled)
+			bool timerRunning = this.timer1.Enabled;
+			if (timerRunning)
 			{
 				this.timer1.Stop();
 			}
@@ -843,7 +843,7 @@ namespace elvalia
 				this.gcModBusType = this.cmbModbus.Text;
 				this.cmbModbus.Enabled = false;
 			}
-			if (flag2)
+			if (timerRunning)
 			{
 				this.timer1.Start();
 			}
