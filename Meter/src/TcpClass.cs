@@ -310,17 +310,11 @@ namespace Meter
             switch (iSocketType)
             {
                 case 0:
-                    NetworkStream sStream = client.GetStream();
-                    Monitor.Enter(sStream); //检查锁定
-                    try
+                    lock (client.GetStream()) //检查锁定
                     {
-                        StreamWriter writer1 = new StreamWriter(sStream, Encoding.Default);
+                        StreamWriter writer1 = new StreamWriter(client.GetStream(), Encoding.Default);
                         writer1.Write(Data + "\r\n");
                         writer1.Flush();
-                    }
-                    finally
-                    {
-                        Monitor.Exit(sStream);  // 释放锁定
                     }
                     break;
                 case 1:
@@ -344,15 +338,10 @@ namespace Meter
                 //发送遥控、遥调命令
                 case 0:
                     NetworkStream nStream1 = client.GetStream();
-                    Monitor.Enter(nStream1); //检查锁定
-                    try
+                    lock (nStream1) //检查锁定
                     {
                         nStream1.Write(WritedBuffer, 0, datalen);
                         nStream1.Flush();
-                    }
-                    finally
-                    {
-                        Monitor.Exit(nStream1);  // 释放锁定
                     }
                     break;
                 case 1:
@@ -385,15 +374,10 @@ namespace Meter
                 //发送遥控、遥调命令
                 case 0:
                     nStream = client.GetStream();
-                    Monitor.Enter(nStream); //检查锁定
-                    try
+                    lock (nStream) //检查锁定
                     {
                         nStream.Write(ldata, 0, ssum);
                         nStream.Flush();
-                    }
-                    finally
-                    {
-                        Monitor.Exit(nStream);  // 释放锁定
                     }
                     break;
                 case 1:
@@ -448,15 +432,9 @@ namespace Meter
             Exception exp = null;
             try
             {
-                NetworkStream rStream = client.GetStream();
-                Monitor.Enter(rStream);
-                try
+                lock (client.GetStream())
                 {
-                    bytesRead = rStream.EndRead(ar);
-                }
-                finally
-                {
-                    Monitor.Exit(rStream);
+                    bytesRead = client.GetStream().EndRead(ar);
                 }
                 if (bytesRead > 0)
                 {
@@ -566,17 +544,11 @@ namespace Meter
             bool bok1 = true;
             try
             {
-                NetworkStream pStream = client.GetStream();
-                Monitor.Enter(pStream);
-                try
+                lock (client.GetStream())
                 {
                     bt1 = new byte[1];
                     bt1[0] = 0;
-                    pStream.Write(bt1, 0, 1);
-                }
-                finally
-                {
-                    Monitor.Exit(pStream);
+                    client.GetStream().Write(bt1, 0, 1);
                 }
 
             }
@@ -598,17 +570,11 @@ namespace Meter
             bool bok1 = true;
             try
             {
-                NetworkStream uStream = client.GetStream();
-                Monitor.Enter(uStream); //检查锁定
-                try
+                lock (client.GetStream()) //检查锁定
                 {
-                    StreamWriter writer1 = new StreamWriter(uStream, Encoding.Default);
+                    StreamWriter writer1 = new StreamWriter(client.GetStream(), Encoding.Default);
                     writer1.Write(strdata + "\r\n");
                     writer1.Flush();
-                }
-                finally
-                {
-                    Monitor.Exit(uStream);  // 释放锁定
                 }
             }
             catch (System.Exception e)
