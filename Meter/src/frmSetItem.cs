@@ -192,10 +192,6 @@ namespace Meter
                 return;
             }
             DataRowView dataRowView = this.myBindingBase.Current as DataRowView;
-            if (dataRowView == null)
-            {
-                return;
-            }
             if (dataRowView["cJkType"] == DBNull.Value)
             {
                 this.comboBox1.SelectedIndex = -1;
