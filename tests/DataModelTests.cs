@@ -34,6 +34,28 @@ public class DataModelTests
         }
     }
 
+    // a calculated row (bTotal, cCal) through getdata: register values, a negative one after * and after -
+    [Fact]
+    public void CalculatedRowTakesNegativeRegisterValues()
+    {
+        using (new TempDataFolder())
+        {
+            frmData data = new frmData { controller_type = "GU331A" };
+            System.Data.DataRow row = data.dssys.dtAdr.Rows.Find(new object[] { "GU331A", "M00" });
+            row["bTotal"] = true;
+            row["iAdr0"] = 900;
+            row["iAdr1"] = 901;
+            data.htRead["900"] = "3";
+            data.htRead["901"] = "65534"; // -2
+            foreach (string[] c in new[] { new[] { "V0*V1", "-6" }, new[] { "V0-V1", "5" }, new[] { "V0+V1*2", "-1" }, new[] { "POW(2,V1)", "0.25" } })
+            {
+                row["cCal"] = c[0];
+                data.getdata();
+                Assert.Equal(decimal.Parse(c[1], System.Globalization.CultureInfo.InvariantCulture), row["dValue"]);
+            }
+        }
+    }
+
     // a monitor reply recorded to a .rec file is read back and replayed into htRead
     [Fact]
     public void RecordedReplyReplaysIntoHtRead()

@@ -444,6 +444,7 @@ namespace Meter
         {
             int iAll, i0;
             string cTem;
+            ctem1 = System.Text.RegularExpressions.Regex.Replace(ctem1, @"(?<=[-+&*/%$K,]\s*)-", "#"); //运算符后的负号
             string[] split = ctem1.Split(new Char[] { '+', '-', '&' });
 
              iAll = split.Length;
@@ -1575,6 +1576,7 @@ namespace Meter
             int i0;
             string cTem;
 
+            ctem1 = System.Text.RegularExpressions.Regex.Replace(ctem1, @"(?<=[-+&*/%$K,]\s*)-", "#"); //运算符后的负号
             string[] split = ctem1.Split(new Char[] { '+', '-', '&' });
 
             int iAll = split.Length;
