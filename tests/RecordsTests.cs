@@ -179,6 +179,39 @@ public class RecordsTests
         }
     }
 
+    // form page and curve page in one job: each page gets its orientation before it is drawn; the curve page
+    // draws the power-factor curves (dWave 0.3 of the 0..1 scale: 70 of the box's 100 units down)
+    [Fact]
+    public void PrintBothPagesTurnsEachPageAndDrawsPowerFactorCurves()
+    {
+        using (new TempDataFolder())
+        {
+            frmData d = Data();
+            d.bPrintFormPage = d.bPrintToPage = true;
+            d.giWaven = d.giWavewn = 20;
+            for (int i = 0; i < 20; i++)
+                d.dWave[i] = 0.3m;
+            printOut p = new printOut();
+            p.frmdata = d;
+            p.printDoc.DefaultPageSettings.Landscape = true; // as printclick sets it when the form page is chosen
+            System.Drawing.Printing.PreviewPrintController preview = new System.Drawing.Printing.PreviewPrintController();
+            p.printDoc.PrintController = preview;
+            System.Collections.Generic.List<System.Drawing.Rectangle> bounds = new System.Collections.Generic.List<System.Drawing.Rectangle>();
+            p.printDoc.PrintPage += (s, e) => bounds.Add(e.MarginBounds);
+            p.printDoc.Print();
+            Assert.Equal(2, bounds.Count);
+            Assert.True(bounds[0].Width > bounds[0].Height, "form page landscape");
+            Assert.True(bounds[1].Width < bounds[1].Height, "curve page portrait");
+            System.Drawing.Bitmap page = (System.Drawing.Bitmap)preview.GetPreviewPageInfo()[1].Image;
+            int left = bounds[1].Left - 35 + 85 + 215, top = bounds[1].Top - 75 + 40 + 6 * 130; // L2 power factor box
+            bool drawn = false;
+            for (int x = left + 5; x < left + 195; x++)
+                for (int y = top + 65; y < top + 75; y++)
+                    drawn |= page.GetPixel(x, y).R < 64;
+            Assert.True(drawn, "power factor curve");
+        }
+    }
+
     static readonly FieldInfo Shown = typeof(Form).GetField("shown_raised", BindingFlags.NonPublic | BindingFlags.Instance); // Mono: Load and Shown have run
 
     // accepts each modal dialog the job opens (closes it when it has no accept button); a file dialog gets path in its name box

@@ -28,6 +28,7 @@ namespace Meter
 
             this.printPreviewDialog1 = new PrintPreviewDialog();
             this.printDoc.PrintPage += new PrintPageEventHandler(printout);
+            this.printDoc.QueryPageSettings += (s, e) => e.PageSettings.Landscape = currentPage == 0; // 每页的方向在打印前设定
             this.printPreviewDialog1.AutoScrollMargin = new System.Drawing.Size(0, 0);
             this.printPreviewDialog1.AutoScrollMinSize = new System.Drawing.Size(0, 0);
             this.printPreviewDialog1.ClientSize = new System.Drawing.Size(400, 300);
@@ -546,7 +547,7 @@ namespace Meter
             df = (float)(ri + 200d + 15d);
             dk = (float)(df + 200d + 15d);
 
-			decimal maxG=new decimal();
+			decimal maxG=new decimal(1);
 			decimal minG=new decimal();
             int kt, ks;
 
