@@ -85,6 +85,47 @@ public class ConnectionTests
         }
     }
 
+    // CLIENT: UserClient splits what it reads into the relay's messages by their length, however TCP cuts them
+    [Fact]
+    public void ClientSplitsRelayMessagesByLength()
+    {
+        System.Net.Sockets.TcpListener server = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        server.Start();
+        Meter.UserClient.cServer = "127.0.0.1";
+        Meter.UserClient.iport = ((System.Net.IPEndPoint)server.LocalEndpoint).Port;
+        System.Collections.Generic.List<string> got = new System.Collections.Generic.List<string>();
+        Meter.UserClient.LineReceived take = (c, data, buffer, n) => { lock (got) got.Add(System.BitConverter.ToString(buffer, 0, n)); };
+        Meter.UserClient.onLineReceived += take;
+        try
+        {
+            Meter.UserClient.runconnect();
+            using (System.Net.Sockets.Socket relay = server.AcceptSocket())
+            {
+                byte[] a = Message(1, 3, 2, 0, 7), b = Message(1, 3, 2, 0, 8);
+                relay.Send(a.Concat(b).Concat(b.Take(10)).ToArray());
+                System.Threading.Thread.Sleep(300);
+                relay.Send(b.Skip(10).ToArray());
+                Assert.True(ControllerHarness.Until(() => { lock (got) return got.Count >= 3; }, 5000), string.Join(" ", got));
+                Assert.Equal(new[] { "01-03-02-00-07", "01-03-02-00-08", "01-03-02-00-08" }, got);
+            }
+        }
+        finally
+        {
+            Meter.UserClient.onLineReceived -= take;
+            Meter.UserClient.close();
+            server.Stop();
+        }
+    }
+
+    // a relay message with command 0 (Modbus): 16-byte header, length in bytes 14-15, then the payload
+    static byte[] Message(params byte[] payload)
+    {
+        byte[] m = new byte[16 + payload.Length];
+        m[15] = (byte)payload.Length;
+        payload.CopyTo(m, 16);
+        return m;
+    }
+
     static void StartSerial(ControllerHarness h)
     {
         string com1 = Path.Combine(h.Folder.Path, "COM1");

@@ -58,6 +58,7 @@ namespace Meter
         public static StateObject sostate = new StateObject();
         public static int ilinktest = 60;
         public static DateTime tlastlink = new DateTime();
+        private static int ircvsum = 0;
         private static System.Timers.Timer linktestTimer;
  
         public static void close()
@@ -181,6 +182,7 @@ namespace Meter
             try
             {
                 // Begin receiving the data from the remote device.
+                ircvsum = 0;
                 state.workSocket.BeginReceive(state.buffer, 0, 300, 0, new AsyncCallback(ReceiveCallback), state);
             }
             catch (Exception e)
@@ -205,8 +207,11 @@ namespace Meter
                     return;
                 }
                 ihead = 16;
-                if (brcvnumber >= ihead)
+                brcvnumber = brcvnumber + ircvsum;  //加上上次未完的报文
+                while (brcvnumber >= ihead && brcvnumber >= ihead + state.buffer[14] * 256 + state.buffer[15])
                 {
+                    ircvsum = brcvnumber - ihead - (state.buffer[14] * 256 + state.buffer[15]);
+                    brcvnumber = brcvnumber - ircvsum;
                     string strMessage = Encoding.ASCII.GetString(state.buffer, ihead, brcvnumber - ihead);
                     byte[] bxxx = state.buffer;
                     int icmd = bxxx[3] * 256 + bxxx[4];
@@ -228,9 +233,12 @@ namespace Meter
                         default:
                             break;
                     }
+                    Array.Copy(state.buffer, brcvnumber, state.buffer, 0, ircvsum);
+                    brcvnumber = ircvsum;
                 }
+                ircvsum = brcvnumber;
                 // Get the rest of the data.
-                client.BeginReceive(state.buffer, 0, 300, 0,
+                client.BeginReceive(state.buffer, ircvsum, 300 - ircvsum, 0,
                     new AsyncCallback(ReceiveCallback), state);
             }
             catch (Exception e)

@@ -10,8 +10,7 @@
 //   0x0001 link test -> 0x0101          0x0011 user list -> 0x0111 (payload: lines "clientid,customer,address")
 //   0x0012 RTU list -> 0x0112 (payload: lines "serial,GU331A,online")
 //   0x0040 disconnect request -> 0x0140 (payload "BYE"), then the server closes the connection
-// Each reply goes out in one send: the client takes each read as one message and ignores reads of
-// 16 bytes or less, so every reply it must act on carries a payload.
+// Each reply goes out in one send; the client splits what it reads into messages by bytes 14-15.
 using System;
 using System.Collections.Generic;
 using System.Net;
